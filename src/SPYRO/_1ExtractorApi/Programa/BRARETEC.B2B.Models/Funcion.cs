@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace BRARETEC.B2B.Models
+{
+    public static partial class Funcion
+    {
+        /// <summary>Crea una función SQL.</summary>
+        /// <typeparam name="TResultado">Tipo de objeto a devolver.</typeparam>
+        /// <typeparam name="TArg1">Tipo de primer argumento.</typeparam>
+        /// <typeparam name="TArg2">Tipo de segundo argumento.</typeparam>
+        /// <typeparam name="TArg3">Tipo de tercer argumento.</typeparam>
+        /// <typeparam name="TArg4">Tipo de cuarto argumento.</typeparam>
+        /// <typeparam name="TArg5">Tipo de quinto argumento.</typeparam>
+        /// <typeparam name="TArg6">Tipo de sexto argumento.</typeparam>
+        /// <typeparam name="TArg7">Tipo de séptimo argumento.</typeparam>
+        /// <typeparam name="TArg8">Tipo de octavo argumento.</typeparam>
+        /// <typeparam name="TArg9">Tipo de noveno argumento.</typeparam>
+        /// <typeparam name="TArg10">Tipo de décimo argumento.</typeparam>
+        /// <param name="p_conexion">Conexión del usuario.</param>
+        /// <param name="p_sql">Función a ejecutar.</param>
+        /// <param name="p_config">Configuración de la especificación de la función.</param>
+        /// <returns>Función SQL.</returns>
+        /// <exception cref="System.ArgumentNullException">El parámetro <paramref name="p_conexion" /> no puede ser nulo.</exception>
+        public static _Func<IDbTransaction, TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, TResultado> CrearSql<TResultado, TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32>(IDbConnection p_conexion, _Func<TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, string> p_sql, Config p_config = null)
+        {
+            Delegate v_delegado;
+
+            if (p_conexion == null) throw new ArgumentNullException("p_conexion");
+            p_config = p_config ?? Config.Predeterminada;
+
+            if (typeof(TResultado) == typeof(IEnumerable<IDataRecord>))
+            {
+                v_delegado = CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config);
+
+                return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32) => {
+                    var v_sql = p_sql.Invoke(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32);
+                    _Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>> v_funcion = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
+                    var v_enumerable = v_funcion.Invoke(p_transaccion, v_sql).Select(p => p.DataRecord);
+                    return (TResultado)(object)v_enumerable;
+                };
+            }
+            else
+            {
+                v_delegado = CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
+
+                return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32) => {
+                    var v_sql = p_sql.Invoke(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32);
+                    _Func<IDbTransaction, string, TResultado> v_funcion = (_Func<IDbTransaction, string, TResultado>)v_delegado;
+                    return v_funcion.Invoke(p_transaccion, v_sql);
+                };
+            }
+        }
+        /// <summary>Crea una función SQL.</summary>
+        /// <typeparam name="TResultado">Tipo de objeto a devolver.</typeparam>
+        /// <typeparam name="TArg1">Tipo de primer argumento.</typeparam>
+        /// <typeparam name="TArg2">Tipo de segundo argumento.</typeparam>
+        /// <typeparam name="TArg3">Tipo de tercer argumento.</typeparam>
+        /// <typeparam name="TArg4">Tipo de cuarto argumento.</typeparam>
+        /// <typeparam name="TArg5">Tipo de quinto argumento.</typeparam>
+        /// <typeparam name="TArg6">Tipo de sexto argumento.</typeparam>
+        /// <typeparam name="TArg7">Tipo de séptimo argumento.</typeparam>
+        /// <typeparam name="TArg8">Tipo de octavo argumento.</typeparam>
+        /// <typeparam name="TArg9">Tipo de noveno argumento.</typeparam>
+        /// <typeparam name="TArg10">Tipo de décimo argumento.</typeparam>
+        /// <param name="p_conexion">Conexión del usuario.</param>
+        /// <param name="p_sql">Función a ejecutar.</param>
+        /// <param name="p_config">Configuración de la especificación de la función.</param>
+        /// <returns>Función SQL.</returns>
+        /// <exception cref="System.ArgumentNullException">El parámetro <paramref name="p_conexion" /> no puede ser nulo.</exception>
+        public static _Func<IDbTransaction, TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, TArg33, TResultado> CrearSql<TResultado, TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, TArg33>(IDbConnection p_conexion, _Func<TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, TArg33, string> p_sql, Config p_config = null)
+        {
+            Delegate v_delegado;
+
+            if (p_conexion == null) throw new ArgumentNullException("p_conexion");
+            p_config = p_config ?? Config.Predeterminada;
+
+            if (typeof(TResultado) == typeof(IEnumerable<IDataRecord>))
+            {
+                v_delegado = CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config);
+
+                return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33) => {
+                    var v_sql = p_sql.Invoke(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33);
+                    _Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>> v_funcion = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
+                    var v_enumerable = v_funcion.Invoke(p_transaccion, v_sql).Select(p => p.DataRecord);
+                    return (TResultado)(object)v_enumerable;
+                };
+            }
+            else
+            {
+                v_delegado = CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
+
+                return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33) => {
+                    var v_sql = p_sql.Invoke(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33);
+                    _Func<IDbTransaction, string, TResultado> v_funcion = (_Func<IDbTransaction, string, TResultado>)v_delegado;
+                    return v_funcion.Invoke(p_transaccion, v_sql);
+                };
+            }
+        }
+        /// <summary>Crea una función SQL.</summary>
+        /// <typeparam name="TResultado">Tipo de objeto a devolver.</typeparam>
+        /// <typeparam name="TArg1">Tipo de primer argumento.</typeparam>
+        /// <typeparam name="TArg2">Tipo de segundo argumento.</typeparam>
+        /// <typeparam name="TArg3">Tipo de tercer argumento.</typeparam>
+        /// <typeparam name="TArg4">Tipo de cuarto argumento.</typeparam>
+        /// <typeparam name="TArg5">Tipo de quinto argumento.</typeparam>
+        /// <typeparam name="TArg6">Tipo de sexto argumento.</typeparam>
+        /// <typeparam name="TArg7">Tipo de séptimo argumento.</typeparam>
+        /// <typeparam name="TArg8">Tipo de octavo argumento.</typeparam>
+        /// <typeparam name="TArg9">Tipo de noveno argumento.</typeparam>
+        /// <typeparam name="TArg10">Tipo de décimo argumento.</typeparam>
+        /// <param name="p_conexion">Conexión del usuario.</param>
+        /// <param name="p_sql">Función a ejecutar.</param>
+        /// <param name="p_config">Configuración de la especificación de la función.</param>
+        /// <returns>Función SQL.</returns>
+        /// <exception cref="System.ArgumentNullException">El parámetro <paramref name="p_conexion" /> no puede ser nulo.</exception>
+        public static _Func<IDbTransaction, TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, TArg33, TArg34, TResultado> CrearSql<TResultado, TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, TArg33, TArg34>(IDbConnection p_conexion, _Func<TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, TArg33, TArg34, string> p_sql, Config p_config = null)
+        {
+            Delegate v_delegado;
+
+            if (p_conexion == null) throw new ArgumentNullException("p_conexion");
+            p_config = p_config ?? Config.Predeterminada;
+
+            if (typeof(TResultado) == typeof(IEnumerable<IDataRecord>))
+            {
+                v_delegado = CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config);
+
+                return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34) => {
+                    var v_sql = p_sql.Invoke(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34);
+                    _Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>> v_funcion = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
+                    var v_enumerable = v_funcion.Invoke(p_transaccion, v_sql).Select(p => p.DataRecord);
+                    return (TResultado)(object)v_enumerable;
+                };
+            }
+            else
+            {
+                v_delegado = CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
+
+                return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34) => {
+                    var v_sql = p_sql.Invoke(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34);
+                    _Func<IDbTransaction, string, TResultado> v_funcion = (_Func<IDbTransaction, string, TResultado>)v_delegado;
+                    return v_funcion.Invoke(p_transaccion, v_sql);
+                };
+            }
+        }
+        /// <summary>Crea una función SQL.</summary>
+        /// <typeparam name="TResultado">Tipo de objeto a devolver.</typeparam>
+        /// <typeparam name="TArg1">Tipo de primer argumento.</typeparam>
+        /// <typeparam name="TArg2">Tipo de segundo argumento.</typeparam>
+        /// <typeparam name="TArg3">Tipo de tercer argumento.</typeparam>
+        /// <typeparam name="TArg4">Tipo de cuarto argumento.</typeparam>
+        /// <typeparam name="TArg5">Tipo de quinto argumento.</typeparam>
+        /// <typeparam name="TArg6">Tipo de sexto argumento.</typeparam>
+        /// <typeparam name="TArg7">Tipo de séptimo argumento.</typeparam>
+        /// <typeparam name="TArg8">Tipo de octavo argumento.</typeparam>
+        /// <typeparam name="TArg9">Tipo de noveno argumento.</typeparam>
+        /// <typeparam name="TArg10">Tipo de décimo argumento.</typeparam>
+        /// <param name="p_conexion">Conexión del usuario.</param>
+        /// <param name="p_sql">Función a ejecutar.</param>
+        /// <param name="p_config">Configuración de la especificación de la función.</param>
+        /// <returns>Función SQL.</returns>
+        /// <exception cref="System.ArgumentNullException">El parámetro <paramref name="p_conexion" /> no puede ser nulo.</exception>
+        public static _Func<IDbTransaction, TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, TArg33, TArg34, TArg35, TResultado> CrearSql<TResultado, TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, TArg33, TArg34, TArg35>(IDbConnection p_conexion, _Func<TArg1, TArg2, TArg3, TArg4, TArg5, TArg6, TArg7, TArg8, TArg9, TArg10, TArg11, TArg12, TArg13, TArg14, TArg15, TArg16, TArg17, TArg18, TArg19, TArg20, TArg21, TArg22, TArg23, TArg24, TArg25, TArg26, TArg27, TArg28, TArg29, TArg30, TArg31, TArg32, TArg33, TArg34, TArg35, string> p_sql, Config p_config = null)
+        {
+            Delegate v_delegado;
+
+            if (p_conexion == null) throw new ArgumentNullException("p_conexion");
+            p_config = p_config ?? Config.Predeterminada;
+
+            if (typeof(TResultado) == typeof(IEnumerable<IDataRecord>))
+            {
+                v_delegado = CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config);
+
+                return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34, p_arg35) => {
+                    var v_sql = p_sql.Invoke(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34, p_arg35);
+                    _Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>> v_funcion = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
+                    var v_enumerable = v_funcion.Invoke(p_transaccion, v_sql).Select(p => p.DataRecord);
+                    return (TResultado)(object)v_enumerable;
+                };
+            }
+            else
+            {
+                v_delegado = CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
+
+                return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34, p_arg35) => {
+                    var v_sql = p_sql.Invoke(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34, p_arg35);
+                    _Func<IDbTransaction, string, TResultado> v_funcion = (_Func<IDbTransaction, string, TResultado>)v_delegado;
+                    return v_funcion.Invoke(p_transaccion, v_sql);
+                };
+            }
+        }
+    }
+}
