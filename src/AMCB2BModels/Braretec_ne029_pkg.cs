@@ -1,7 +1,6 @@
 using CTI.Utilities;
 using CTI.Utilities.Log;
 using Spyro.Bd;
-using Spyro.BusinessProcessDeployment;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,7 +17,7 @@ namespace BRARETEC.B2B.Models
     public static class Braretec_ne029_pkg
     {
         //Function DAME_ARTICULOS_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_ARTICULOS_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_ARTICULOS_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_ARTICULOS_FILTRO> __DAME_ARTICULOS_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(4)] string p_ggobstip_cod, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4000)] string p_criterio)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_ARTICULOS_FILTRO> DAME_ARTICULOS_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, string p_ggobstip_cod, string p_idiomas_cod, string p_criterio)
@@ -29,11 +28,11 @@ namespace BRARETEC.B2B.Models
             __DAME_ARTICULOS_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_ARTICULOS_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_ARTICULOS_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_ARTICULOS_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_ARTICULOS_FILTRO");
 
             }
 
@@ -45,7 +44,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_ARTICULOS_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_ARTICULOS_FILTRO");
             }
             return __retorno;
         }
@@ -56,7 +55,7 @@ namespace BRARETEC.B2B.Models
             System.String DESCRIP { get; }
         }
         //Function DAME_CLASIFSART_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_CLASIFSART_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_CLASIFSART_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_CLASIFSART_FILTRO> __DAME_CLASIFSART_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(10)] string p_gaclatip_cod, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4000)] string p_criterio)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_CLASIFSART_FILTRO> DAME_CLASIFSART_FILTRO(System.Data.IDbTransaction p_transaccion, string p_gaclatip_cod, string p_idiomas_cod, string p_criterio)
@@ -67,11 +66,11 @@ namespace BRARETEC.B2B.Models
             __DAME_CLASIFSART_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_CLASIFSART_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_CLASIFSART_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_CLASIFSART_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_CLASIFSART_FILTRO");
 
             }
 
@@ -83,7 +82,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_CLASIFSART_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_CLASIFSART_FILTRO");
             }
             return __retorno;
         }
@@ -96,7 +95,7 @@ namespace BRARETEC.B2B.Models
             System.String OBSER { get; }
         }
         //Function DAME_CLIENTES_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_CLIENTES_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_CLIENTES_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_CLIENTES_FILTRO> __DAME_CLIENTES_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(1)] string p_tip_vc, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(4000)] string p_criterio, [VARCHAR2(4000)] string p_seleccion, [VARCHAR2(4000)] string p_paramseleccion, [VARCHAR2(4000)] string p_orden, [VARCHAR2(4000)] string p_dirorden)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_CLIENTES_FILTRO> DAME_CLIENTES_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, System.Nullable<int> p_gvagente_cod, string p_criterio, string p_seleccion, string p_paramseleccion, string p_orden, string p_dirorden)
@@ -107,11 +106,11 @@ namespace BRARETEC.B2B.Models
             __DAME_CLIENTES_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_CLIENTES_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_CLIENTES_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_CLIENTES_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_CLIENTES_FILTRO");
 
             }
 
@@ -123,7 +122,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_CLIENTES_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_CLIENTES_FILTRO");
             }
             return __retorno;
         }
@@ -136,7 +135,7 @@ namespace BRARETEC.B2B.Models
             System.String SELECCIONADO { get; }
         }
         //Function DAME_DESCUENTOS_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_DESCUENTOS_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_DESCUENTOS_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_DESCUENTOS_FILTRO> __DAME_DESCUENTOS_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(4)] string p_ggdtotip_cod, [VARCHAR2(4)] string p_ggobstip_cod, [VARCHAR2(4)] string p_idiomas_cod, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(40)] string p_gaart_descrip, [VARCHAR2(20)] string p_srefer, [VARCHAR2(2000)] string p_sdescrip, [VARCHAR2(10)] string p_gaclatip_cod, [VARCHAR2(10)] string p_gaclasif_cod, [VARCHAR2(6)] string p_fpago_cod, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [VARCHAR2(4000)] string p_filtro_agentes)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_DESCUENTOS_FILTRO> DAME_DESCUENTOS_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, string p_ggdtotip_cod, string p_ggobstip_cod, string p_idiomas_cod, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_gaart_descrip, string p_srefer, string p_sdescrip, string p_gaclatip_cod, string p_gaclasif_cod, string p_fpago_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_filtro_agentes)
@@ -147,11 +146,11 @@ namespace BRARETEC.B2B.Models
             __DAME_DESCUENTOS_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_DESCUENTOS_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_DESCUENTOS_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_DESCUENTOS_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_DESCUENTOS_FILTRO");
 
             }
 
@@ -163,7 +162,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_DESCUENTOS_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_DESCUENTOS_FILTRO");
             }
             return __retorno;
         }
@@ -191,7 +190,7 @@ namespace BRARETEC.B2B.Models
             System.Nullable<decimal> DTO { get; }
         }
         //Function DAME_FORMASPAGO_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_FORMASPAGO_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_FORMASPAGO_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_FORMASPAGO_FILTRO> __DAME_FORMASPAGO_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4000)] string p_criterio)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_FORMASPAGO_FILTRO> DAME_FORMASPAGO_FILTRO(System.Data.IDbTransaction p_transaccion, string p_idiomas_cod, string p_criterio)
@@ -202,11 +201,11 @@ namespace BRARETEC.B2B.Models
             __DAME_FORMASPAGO_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_FORMASPAGO_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_FORMASPAGO_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_FORMASPAGO_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_FORMASPAGO_FILTRO");
 
             }
 
@@ -218,7 +217,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_FORMASPAGO_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_FORMASPAGO_FILTRO");
             }
             return __retorno;
         }
@@ -229,7 +228,7 @@ namespace BRARETEC.B2B.Models
             System.String DESCRIP { get; }
         }
         //Function DAME_LINEASALB_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASALB_FILTRO> __DAME_LINEASALB_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(4)] string p_emp_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(8)] string p_ggalbtip_cod, [NUMBER(8)] System.Nullable<int> p_n_albaran, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(800)] string p_descrip, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4)] string p_ggobstip_cod, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [NUMBER(8)] System.Nullable<int> p_n_fact_asoc, [VARCHAR2(8)] string p_ggpedtip_cod_ori, [NUMBER(8)] System.Nullable<int> p_n_pedido_ori, [VARCHAR2(4000)] string p_orden, [VARCHAR2(4000)] string p_dirorden, [NUMBER] System.Nullable<decimal> p_lonpagina, [NUMBER] System.Nullable<decimal> p_numpagina, [VARCHAR2(4000)] string p_series_si, [VARCHAR2(4000)] string p_series_no, [VARCHAR2(4000)] string p_filtro_agentes, [VARCHAR2(4000)] string p_solo_art_catalogo_sn)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASALB_FILTRO> DAME_LINEASALB_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggalbtip_cod, System.Nullable<int> p_n_albaran, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, System.Nullable<int> p_n_fact_asoc, string p_ggpedtip_cod_ori, System.Nullable<int> p_n_pedido_ori, string p_orden, string p_dirorden, System.Nullable<decimal> p_lonpagina, System.Nullable<decimal> p_numpagina, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn)
@@ -240,11 +239,11 @@ namespace BRARETEC.B2B.Models
             __DAME_LINEASALB_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO");
 
             }
 
@@ -256,7 +255,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO");
             }
             return __retorno;
         }
@@ -282,7 +281,7 @@ namespace BRARETEC.B2B.Models
             System.String MONEDAS_COD { get; }
         }
         //Function DAME_LINEASALB_FILTRO_SUM
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO_SUM")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO_SUM")]
         public delegate void __DAME_LINEASALB_FILTRO_SUM(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(4)] string p_emp_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(8)] string p_ggalbtip_cod, [NUMBER(8)] System.Nullable<int> p_n_albaran, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(800)] string p_descrip, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4)] string p_ggobstip_cod, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [NUMBER(8)] System.Nullable<int> p_n_fact_asoc, [VARCHAR2(8)] string p_ggpedtip_cod_ori, [NUMBER(8)] System.Nullable<int> p_n_pedido_ori, [VARCHAR2(4000)] string p_series_si, [VARCHAR2(4000)] string p_series_no, [VARCHAR2(4000)] string p_filtro_agentes, [VARCHAR2(4000)] string p_solo_art_catalogo_sn, [NUMBER(13,4)] out System.Nullable<decimal> p_c_uni1_tot, [NUMBER(13,4)] out System.Nullable<decimal> p_pr_precio_tot, [NUMBER(14,2)] out System.Nullable<decimal> p_dto_medio_tot, [NUMBER(14,2)] out System.Nullable<decimal> p_i_netoext_tot)
         ;
         public static void DAME_LINEASALB_FILTRO_SUM(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggalbtip_cod, System.Nullable<int> p_n_albaran, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, System.Nullable<int> p_n_fact_asoc, string p_ggpedtip_cod_ori, System.Nullable<int> p_n_pedido_ori, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn, out System.Nullable<decimal> p_c_uni1_tot, out System.Nullable<decimal> p_pr_precio_tot, out System.Nullable<decimal> p_dto_medio_tot, out System.Nullable<decimal> p_i_netoext_tot)
@@ -293,11 +292,11 @@ namespace BRARETEC.B2B.Models
             __DAME_LINEASALB_FILTRO_SUM __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_FILTRO_SUM>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_FILTRO_SUM>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO_SUM");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO_SUM");
 
             }
 
@@ -308,13 +307,13 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO_SUM");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_FILTRO_SUM");
             }
 
 
         }
         //Function DAME_LINEASALB_NUMFILAS
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_LINEASALB_NUMFILAS")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_LINEASALB_NUMFILAS")]
         [return: NUMBER]
         public delegate System.Nullable<decimal> __DAME_LINEASALB_NUMFILAS(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(4)] string p_emp_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(8)] string p_ggalbtip_cod, [NUMBER(8)] System.Nullable<int> p_n_albaran, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(800)] string p_descrip, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4)] string p_ggobstip_cod, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [NUMBER(8)] System.Nullable<int> p_n_fact_asoc, [VARCHAR2(8)] string p_ggpedtip_cod_ori, [NUMBER(8)] System.Nullable<int> p_n_pedido_ori, [VARCHAR2(4000)] string p_series_si, [VARCHAR2(4000)] string p_series_no, [VARCHAR2(4000)] string p_filtro_agentes, [VARCHAR2(4000)] string p_solo_art_catalogo_sn)
         ;
@@ -326,11 +325,11 @@ namespace BRARETEC.B2B.Models
             __DAME_LINEASALB_NUMFILAS __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_NUMFILAS>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_NUMFILAS>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_NUMFILAS");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_NUMFILAS");
 
             }
 
@@ -342,13 +341,13 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_NUMFILAS");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASALB_NUMFILAS");
             }
             return __retorno;
         }
 
         //Function DAME_LINEASCONFPR_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_LINEASCONFPR_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_LINEASCONFPR_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASCONFPR_FILTRO> __DAME_LINEASCONFPR_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(30)] string p_usrnom_cod, [VARCHAR2(4000)] string p_id_reg, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(1)] string p_tip_vc, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_ggclipr_des, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4)] string p_ggobstip_cod, [VARCHAR2(4000)] string p_copiar_sn)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASCONFPR_FILTRO> DAME_LINEASCONFPR_FILTRO(System.Data.IDbTransaction p_transaccion, string p_usrnom_cod, string p_id_reg, string p_empgrupo_cod, string p_tip_vc, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_ggclipr_des, string p_idiomas_cod, string p_ggobstip_cod, string p_copiar_sn)
@@ -359,11 +358,11 @@ namespace BRARETEC.B2B.Models
             __DAME_LINEASCONFPR_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASCONFPR_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASCONFPR_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASCONFPR_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASCONFPR_FILTRO");
 
             }
 
@@ -375,7 +374,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASCONFPR_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASCONFPR_FILTRO");
             }
             return __retorno;
         }
@@ -399,7 +398,7 @@ namespace BRARETEC.B2B.Models
             System.String COPIAR_SN { get; }
         }
         //Function DAME_LINEASOFE_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASOFE_FILTRO> __DAME_LINEASOFE_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(4)] string p_emp_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(8)] string p_ggofetip_cod, [NUMBER(8)] System.Nullable<int> p_n_ofe, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(800)] string p_descrip, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4)] string p_ggobstip_cod, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [VARCHAR2(4000)] string p_orden, [VARCHAR2(4000)] string p_dirorden, [NUMBER] System.Nullable<decimal> p_lonpagina, [NUMBER] System.Nullable<decimal> p_numpagina, [VARCHAR2(4000)] string p_series_si, [VARCHAR2(4000)] string p_series_no, [VARCHAR2(4000)] string p_filtro_agentes, [VARCHAR2(4000)] string p_solo_art_catalogo_sn)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASOFE_FILTRO> DAME_LINEASOFE_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggofetip_cod, System.Nullable<int> p_n_ofe, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_orden, string p_dirorden, System.Nullable<decimal> p_lonpagina, System.Nullable<decimal> p_numpagina, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn)
@@ -410,11 +409,11 @@ namespace BRARETEC.B2B.Models
             __DAME_LINEASOFE_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO");
 
             }
 
@@ -426,7 +425,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO");
             }
             return __retorno;
         }
@@ -452,7 +451,7 @@ namespace BRARETEC.B2B.Models
             System.String MONEDAS_COD { get; }
         }
         //Function DAME_LINEASOFE_FILTRO_SUM
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO_SUM")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO_SUM")]
         public delegate void __DAME_LINEASOFE_FILTRO_SUM(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(4)] string p_emp_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(8)] string p_ggofetip_cod, [NUMBER(8)] System.Nullable<int> p_n_ofe, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(800)] string p_descrip, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4)] string p_ggobstip_cod, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [VARCHAR2(4000)] string p_series_si, [VARCHAR2(4000)] string p_series_no, [VARCHAR2(4000)] string p_filtro_agentes, [VARCHAR2(4000)] string p_solo_art_catalogo_sn, [NUMBER(13,4)] out System.Nullable<decimal> p_c_uni1_tot, [NUMBER(13,4)] out System.Nullable<decimal> p_pr_precio_tot, [NUMBER(14,2)] out System.Nullable<decimal> p_dto_medio_tot, [NUMBER(14,2)] out System.Nullable<decimal> p_i_netoext_tot)
         ;
         public static void DAME_LINEASOFE_FILTRO_SUM(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggofetip_cod, System.Nullable<int> p_n_ofe, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn, out System.Nullable<decimal> p_c_uni1_tot, out System.Nullable<decimal> p_pr_precio_tot, out System.Nullable<decimal> p_dto_medio_tot, out System.Nullable<decimal> p_i_netoext_tot)
@@ -463,11 +462,11 @@ namespace BRARETEC.B2B.Models
             __DAME_LINEASOFE_FILTRO_SUM __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_FILTRO_SUM>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_FILTRO_SUM>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO_SUM");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO_SUM");
 
             }
 
@@ -478,13 +477,13 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO_SUM");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_FILTRO_SUM");
             }
 
 
         }
         //Function DAME_LINEASOFE_NUMFILAS
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_LINEASOFE_NUMFILAS")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_LINEASOFE_NUMFILAS")]
         [return: NUMBER]
         public delegate System.Nullable<decimal> __DAME_LINEASOFE_NUMFILAS(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(4)] string p_emp_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(8)] string p_ggofetip_cod, [NUMBER(8)] System.Nullable<int> p_n_ofe, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(800)] string p_descrip, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4)] string p_ggobstip_cod, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [VARCHAR2(4000)] string p_series_si, [VARCHAR2(4000)] string p_series_no, [VARCHAR2(4000)] string p_filtro_agentes, [VARCHAR2(4000)] string p_solo_art_catalogo_sn)
         ;
@@ -496,11 +495,11 @@ namespace BRARETEC.B2B.Models
             __DAME_LINEASOFE_NUMFILAS __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_NUMFILAS>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_NUMFILAS>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_NUMFILAS");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_NUMFILAS");
 
             }
 
@@ -512,13 +511,13 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_NUMFILAS");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASOFE_NUMFILAS");
             }
             return __retorno;
         }
 
         //Function DAME_LINEASPED_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASPED_FILTRO> __DAME_LINEASPED_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(4)] string p_emp_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(8)] string p_ggpedtip_cod, [NUMBER(8)] System.Nullable<int> p_n_pedido, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(800)] string p_descrip, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4)] string p_ggobstip_cod, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [VARCHAR2(4000)] string p_orden, [VARCHAR2(4000)] string p_dirorden, [NUMBER] System.Nullable<decimal> p_lonpagina, [NUMBER] System.Nullable<decimal> p_numpagina, [VARCHAR2(4000)] string p_series_si, [VARCHAR2(4000)] string p_series_no, [VARCHAR2(4000)] string p_filtro_agentes, [VARCHAR2(4000)] string p_solo_art_catalogo_sn)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASPED_FILTRO> DAME_LINEASPED_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggpedtip_cod, System.Nullable<int> p_n_pedido, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_orden, string p_dirorden, System.Nullable<decimal> p_lonpagina, System.Nullable<decimal> p_numpagina, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn)
@@ -529,11 +528,11 @@ namespace BRARETEC.B2B.Models
             __DAME_LINEASPED_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO");
 
             }
 
@@ -545,7 +544,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO");
             }
             return __retorno;
         }
@@ -571,7 +570,7 @@ namespace BRARETEC.B2B.Models
             System.String MONEDAS_COD { get; }
         }
         //Function DAME_LINEASPED_FILTRO_SUM
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO_SUM")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO_SUM")]
         public delegate void __DAME_LINEASPED_FILTRO_SUM(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(4)] string p_emp_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(8)] string p_ggpedtip_cod, [NUMBER(8)] System.Nullable<int> p_n_pedido, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(800)] string p_descrip, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4)] string p_ggobstip_cod, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [VARCHAR2(4000)] string p_series_si, [VARCHAR2(4000)] string p_series_no, [VARCHAR2(4000)] string p_filtro_agentes, [VARCHAR2(4000)] string p_solo_art_catalogo_sn, [NUMBER(13,4)] out System.Nullable<decimal> p_c_uni1_tot, [NUMBER(13,4)] out System.Nullable<decimal> p_pr_precio_tot, [NUMBER(14,2)] out System.Nullable<decimal> p_dto_medio_tot, [NUMBER(14,2)] out System.Nullable<decimal> p_i_netoext_tot)
         ;
         public static void DAME_LINEASPED_FILTRO_SUM(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggpedtip_cod, System.Nullable<int> p_n_pedido, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn, out System.Nullable<decimal> p_c_uni1_tot, out System.Nullable<decimal> p_pr_precio_tot, out System.Nullable<decimal> p_dto_medio_tot, out System.Nullable<decimal> p_i_netoext_tot)
@@ -582,11 +581,11 @@ namespace BRARETEC.B2B.Models
             __DAME_LINEASPED_FILTRO_SUM __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_FILTRO_SUM>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_FILTRO_SUM>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO_SUM");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO_SUM");
 
             }
 
@@ -597,13 +596,13 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO_SUM");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_FILTRO_SUM");
             }
 
 
         }
         //Function DAME_LINEASPED_NUMFILAS
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_LINEASPED_NUMFILAS")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_LINEASPED_NUMFILAS")]
         [return: NUMBER]
         public delegate System.Nullable<decimal> __DAME_LINEASPED_NUMFILAS(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(4)] string p_emp_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(8)] string p_ggpedtip_cod, [NUMBER(8)] System.Nullable<int> p_n_pedido, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(800)] string p_descrip, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4)] string p_ggobstip_cod, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [VARCHAR2(4000)] string p_series_si, [VARCHAR2(4000)] string p_series_no, [VARCHAR2(4000)] string p_filtro_agentes, [VARCHAR2(4000)] string p_solo_art_catalogo_sn)
         ;
@@ -615,11 +614,11 @@ namespace BRARETEC.B2B.Models
             __DAME_LINEASPED_NUMFILAS __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_NUMFILAS>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_NUMFILAS>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_NUMFILAS");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_NUMFILAS");
 
             }
 
@@ -631,13 +630,13 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_NUMFILAS");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_LINEASPED_NUMFILAS");
             }
             return __retorno;
         }
 
         //Function DAME_TIPOSDOC_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_TIPOSDOC_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_TIPOSDOC_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_TIPOSDOC_FILTRO> __DAME_TIPOSDOC_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4000)] string p_ggtipdoc, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(4)] string p_idiomas_cod)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_TIPOSDOC_FILTRO> DAME_TIPOSDOC_FILTRO(System.Data.IDbTransaction p_transaccion, string p_ggtipdoc, string p_empgrupo_cod, string p_tip_vc, string p_idiomas_cod)
@@ -648,11 +647,11 @@ namespace BRARETEC.B2B.Models
             __DAME_TIPOSDOC_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_TIPOSDOC_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_TIPOSDOC_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_TIPOSDOC_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_TIPOSDOC_FILTRO");
 
             }
 
@@ -664,7 +663,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_TIPOSDOC_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_TIPOSDOC_FILTRO");
             }
             return __retorno;
         }
@@ -676,7 +675,7 @@ namespace BRARETEC.B2B.Models
             System.String DESCRIP { get; }
         }
         //Function DAME_VIGENCIAS_FILTRO
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_VIGENCIAS_FILTRO> __DAME_VIGENCIAS_FILTRO(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(4)] string p_ggobstip_cod, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4000)] string p_criterio, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(40)] string p_gaart_descrip, [VARCHAR2(20)] string p_srefer, [VARCHAR2(2000)] string p_sdescrip, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [VARCHAR2(4000)] string p_filtro_agentes)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_VIGENCIAS_FILTRO> DAME_VIGENCIAS_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, string p_ggobstip_cod, string p_idiomas_cod, string p_criterio, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_gaart_descrip, string p_srefer, string p_sdescrip, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_filtro_agentes)
@@ -687,11 +686,11 @@ namespace BRARETEC.B2B.Models
             __DAME_VIGENCIAS_FILTRO __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_VIGENCIAS_FILTRO>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_VIGENCIAS_FILTRO>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO");
 
             }
 
@@ -703,7 +702,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO");
             }
             return __retorno;
         }
@@ -724,7 +723,7 @@ namespace BRARETEC.B2B.Models
             System.String MONEDAS_COD { get; }
         }
         //Function DAME_VIGENCIAS_FILTRO_MOSTRAR
-        [CTI.Utilities.Nombre("BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO_MOSTRAR")]
+        [Nombre("BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO_MOSTRAR")]
         public delegate System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_VIGENCIAS_FILTRO_MOSTRAR> __DAME_VIGENCIAS_FILTRO_MOSTRAR(System.Data.IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(4)] string p_ggobstip_cod, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(4000)] string p_criterio, [NUMBER(8)] System.Nullable<int> p_ggclipr_cod, [NUMBER(8)] System.Nullable<int> p_gvagente_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(40)] string p_gaart_descrip, [VARCHAR2(20)] string p_srefer, [VARCHAR2(2000)] string p_sdescrip, [VARCHAR2(4000)] string p_mostrar, [DATE] System.Nullable<System.DateTime> p_f_ini, [DATE] System.Nullable<System.DateTime> p_f_fin, [VARCHAR2(4000)] string p_filtro_agentes)
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_VIGENCIAS_FILTRO_MOSTRAR> DAME_VIGENCIAS_FILTRO_MOSTRAR(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, string p_ggobstip_cod, string p_idiomas_cod, string p_criterio, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_gaart_descrip, string p_srefer, string p_sdescrip, string p_mostrar, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_filtro_agentes)
@@ -735,11 +734,11 @@ namespace BRARETEC.B2B.Models
             __DAME_VIGENCIAS_FILTRO_MOSTRAR __identifier;
             try
             {
-                __identifier = CTI.Utilities.Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_VIGENCIAS_FILTRO_MOSTRAR>((System.Data.IDbConnection)(__connect), (string[])(null));
+                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_VIGENCIAS_FILTRO_MOSTRAR>((System.Data.IDbConnection)(__connect), null);
             }
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO_MOSTRAR");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO_MOSTRAR");
 
             }
 
@@ -751,7 +750,7 @@ namespace BRARETEC.B2B.Models
 
             catch (System.Exception e)
             {
-                throw new CTI.Utilities.SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO_MOSTRAR");
+                throw new SpyroException(e.Message, "BRARETEC_NE029_PKG.DAME_VIGENCIAS_FILTRO_MOSTRAR");
             }
             return __retorno;
         }

@@ -4,7 +4,6 @@ namespace BRARETEC.B2B.Models
 	using System.Collections.Generic;
 	using System.Data;
 	using System.Linq;
-	using Spyro.Bd40;
     
     public static partial class Funcion
 	{

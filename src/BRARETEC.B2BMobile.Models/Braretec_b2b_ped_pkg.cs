@@ -4,8 +4,6 @@ namespace BRARETEC.B2B.Models
 {
 	using System;
 	using System.Data;
-	using Core.Data;
-	using Core.Data.Provider;
 	
 	
 	public static class Braretec_b2b_ped_pkg

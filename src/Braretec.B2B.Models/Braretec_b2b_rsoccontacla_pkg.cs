@@ -1,6 +1,4 @@
 using CTI.Utilities.Log;
-using Spyro.b2bmodels;
-using Spyro.B2B.ViewModels.Consulta;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

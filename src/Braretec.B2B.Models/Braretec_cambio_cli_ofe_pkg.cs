@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.ComponentModel.DataAnnotations;
-using Spyro.b2bmodels;
 using CTI.Utilities.Log;
-using Spyro.B2B.ViewModels.Consulta;
 
 namespace BRARETEC.B2B.Models
 {

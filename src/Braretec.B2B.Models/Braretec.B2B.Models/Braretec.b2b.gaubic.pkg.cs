@@ -1,4 +1,3 @@
-using Spyro.Bd40;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

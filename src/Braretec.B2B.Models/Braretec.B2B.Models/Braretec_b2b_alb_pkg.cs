@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Data;
 
-using Spyro.Bd40;
 
 namespace BRARETEC.B2B.Models
 {

@@ -1,8 +1,5 @@
 namespace BRARETEC.B2B.Models {
     using Spyro.B2B;
-    using Spyro.B2B.ViewModels.Requests;
-    using Spyro.B2B.ViewModels.Responses;
-    using Spyro.B2B.Models;
     using System;
     using System.Data;
     using System.Linq;

@@ -63,7 +63,7 @@ namespace BRARETEC.B2B.Models.Repository
             pCliente.MODELO.MENSAJE_ERROR = Cs_lisparam_pkg.DAME_PARAM_CAR(pTransaccion, vParamNumero_P, "P_MENSAJE_ERROR");
         }
 
-        public override IParam[] GetParams(NuevoCliente pCliente)
+        public override IParam[] GetParams(Spyro.b2b.models.NuevoCliente pCliente)
         {
             return base.GetParams(pCliente);
         }

@@ -2,7 +2,6 @@ using CTI.Utilities.Log;
 using Spyro;
 using System;
 using System.Data;
-using static Spyro.SpyroAttributes;
 
 namespace BRARETEC.B2B.Models
 {

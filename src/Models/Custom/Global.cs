@@ -3,7 +3,6 @@ using Spyro;
 using System;
 using System.Data;
 using System.Collections.Generic;
-using static Spyro.SpyroAttributes;
 
 namespace BRARETEC.B2B.Models
 {

@@ -3,9 +3,6 @@ namespace BRARETEC.B2B.Models
 	using System;
 	using System.Linq.Expressions;
 	using System.Data;
-	using SpyroB2B.Bd;
-	using SpyroB2B.Models;
-	using SpyroB2B.ViewModels;
 	using Spyro.Bd;
 	using Spyro;
 	using CTI.Utilities.Log;

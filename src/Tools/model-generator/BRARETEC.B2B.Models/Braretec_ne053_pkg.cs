@@ -1,11 +1,6 @@
 using System;
 using System.Data;
-using log40;
-using Spyro.Bd40;
-using Spyro.Bd40.Transacciones;
-using b2b.models;
 using BRARETEC.B2B.Models;
-using InformacionModel;
 
 namespace BRARETEC.B2B.Models
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Reflection;
 using BRARETEC.B2B.Models.Bd.Expresiones;
 using BRARETEC.B2B.Models.Bd.Sentencias;
-using Funcion;
+using static BRARETEC.B2B.Models.Funcion;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Data;
