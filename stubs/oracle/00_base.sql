@@ -1,0 +1,6 @@
+-- Oracle stand-in (see stubs/oracle/start.sh): the common part, loaded first.
+-- Each Oracle package PKG is a schema pkg here, each of its procedures a function pkg.proc whose
+-- parameters are text, numeric, timestamp or boolean and whose OUT parameters (or return value)
+-- make the row that fills the caller's out parameters; a REF CURSOR is an OUT refcursor.
+-- Every file here must be re-runnable: CREATE SCHEMA IF NOT EXISTS, CREATE OR REPLACE FUNCTION,
+-- DROP TABLE IF EXISTS before CREATE TABLE, and so on.
