@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Xunit;
 
@@ -14,6 +15,37 @@ namespace BRARETEC.B2B.Models.Tests
 
             Assert.Null(conexion);
             Assert.Equal(new[] { "No se indicó base de datos" }, errores);
+        }
+
+        [Fact]
+        public void Un_controlador_configurado_que_no_existe_no_da_conexion()
+        {
+            // The setting is read once per AppDomain: a domain of its own carries the configuration with the unknown driver.
+            var fichero = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(fichero, "<configuration><appSettings><add key=\"controlador\" value=\"ODP.NET\" /></appSettings></configuration>");
+            var dominio = AppDomain.CreateDomain("controlador", null, new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = fichero
+            });
+            try
+            {
+                dominio.DoCallBack(ConectarConControladorDesconocido);
+
+                Assert.Equal(true, dominio.GetData("sin conexion"));
+                Assert.Equal("\"ODP.NET\" no disponible. Comprueba que esté instalado en tu proyecto.", dominio.GetData("error"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+                System.IO.File.Delete(fichero);
+            }
+        }
+
+        private static void ConectarConControladorDesconocido()
+        {
+            var conexion = ConexionBd.Conectar("usuario", "clave", "BRARETEC", p_error => AppDomain.CurrentDomain.SetData("error", p_error));
+            AppDomain.CurrentDomain.SetData("sin conexion", conexion == null);
         }
     }
 }
