@@ -1,6 +1,3 @@
-using CTI.Utilities;
-using CTI.Utilities.Log;
-using Spyro.Bd;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using CTI.Utilities.Log;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

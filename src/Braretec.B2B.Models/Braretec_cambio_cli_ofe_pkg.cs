@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.ComponentModel.DataAnnotations;
-using CTI.Utilities.Log;
 
 namespace BRARETEC.B2B.Models
 {

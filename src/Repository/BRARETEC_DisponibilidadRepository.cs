@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using Dapper;
-using Spyro.B2B.ViewModels;
 using Spyro.b2b.models;
-using Spyro.b2b.models.util;
 
 
 namespace BRARETEC.B2B.Models

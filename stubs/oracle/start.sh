@@ -121,7 +121,7 @@ FILES+=("${EXTRA[@]+"${EXTRA[@]}"}")
 for f in "${FILES[@]}"; do
   [ -n "$f" ] || continue
   log "loading $(basename "$f")"
-  "$PG_BIN/psql" -X -q -h 127.0.0.1 -p "$PORT" -U "$DB_USER" -d "$DB_NAME" -v ON_ERROR_STOP=1 -f "$f" >&2
+  PGOPTIONS="-c client_min_messages=warning" "$PG_BIN/psql" -X -q -h 127.0.0.1 -p "$PORT" -U "$DB_USER" -d "$DB_NAME" -v ON_ERROR_STOP=1 -f "$f" >&2
 done
 
 echo "Host=127.0.0.1;Port=$PORT;Username=$DB_USER;Password=$DB_PASSWORD;Database=$DB_NAME"

@@ -1,4 +1,3 @@
-using Spyro.B2B.ViewModels;
 using Spyro.b2b.models;
 using System.Data;
 

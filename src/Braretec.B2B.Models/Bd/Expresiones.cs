@@ -1,7 +1,5 @@
 using System;
 using System.Reflection.Emit;
-using Spyro;
-using Spyro.Bd;
 
 
 namespace BRARETEC.B2B.Models.Bd.Expresiones

@@ -1,5 +1,4 @@
 namespace BRARETEC.B2B.Models {
-    using Spyro.B2B;
     using System;
     using System.Data;
     using System.Linq;

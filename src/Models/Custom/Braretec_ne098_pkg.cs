@@ -1,5 +1,3 @@
-using CTI.Utilities.Log;
-using Spyro;
 using System;
 using System.Data;
 

@@ -3,9 +3,6 @@ namespace BRARETEC.B2B.Models
 	using System;
 	using System.Linq.Expressions;
 	using System.Data;
-	using Spyro.Bd;
-	using Spyro;
-	using CTI.Utilities.Log;
 	using System.Data.Common;
 
 	public static class Braretec_gv181_pkg

@@ -1,4 +1,3 @@
-using Spyro;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using Spyro;
-using CTI.Utilities.Log;
 
 namespace BRARETEC.B2B.Models
 {
