@@ -48,9 +48,17 @@ namespace Spyro.Bd
             comando.CommandText = p_procedimiento;
         }
 
-        public Llamada Entrada(string p_nombre, object p_valor)
+        /// <summary>An IN parameter typed after the argument's declared type, so that a null keeps its type (a null date is a null DATE).</summary>
+        public Llamada Entrada<T>(string p_nombre, T p_valor)
         {
-            Parametro(p_nombre, ParameterDirection.Input, p_valor);
+            var parametro = Parametro(p_nombre, ParameterDirection.Input, p_valor);
+            var tipo = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            if (tipo == typeof(DateTime))
+                parametro.DbType = DbType.DateTime;
+            else if (tipo == typeof(int) || tipo == typeof(decimal))
+                parametro.DbType = DbType.Decimal;
+            else if (tipo == typeof(string))
+                parametro.DbType = DbType.String;
             return this;
         }
 
