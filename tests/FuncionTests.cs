@@ -80,6 +80,30 @@ namespace BRARETEC.B2B.Models.Tests
         }
 
         [Fact]
+        public void Con_traza_las_filas_del_cursor_quedan_en_la_traza()
+        {
+            var traza = new System.IO.StringWriter();
+            var oyente = new System.Diagnostics.TextWriterTraceListener(traza);
+            System.Diagnostics.Trace.Listeners.Add(oyente);
+            try
+            {
+                using (var conexion = BaseDeDatos.Conexion())
+                {
+                    var filas = conexion.EjecutarConsulta(p_transaccion =>
+                        Funcion.Crear<__ARTICULOS_PREFIJO>(p_transaccion.Connection, new Funcion.Config { Traza = true })(p_transaccion, "B").ToList());
+
+                    Assert.Equal("B1", filas.Single().COD);
+                }
+            }
+            finally
+            {
+                System.Diagnostics.Trace.Listeners.Remove(oyente);
+            }
+            Assert.Contains("    COD\tPRECIO\tALTA", traza.ToString());
+            Assert.Contains("    B1\t3\t", traza.ToString());
+        }
+
+        [Fact]
         public void Una_consulta_sql_da_filas_tipadas_o_registros()
         {
             using (var conexion = BaseDeDatos.Conexion())
