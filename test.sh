@@ -9,6 +9,7 @@ if ! command -v mono >/dev/null 2>&1; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete
 fi
 
-export ORACLE_STANDIN_CONNECTION="$(bash stubs/oracle/start.sh tests/sql/*.sql | tail -n 1)"
+ORACLE_STANDIN_CONNECTION="$(bash stubs/oracle/start.sh tests/sql/*.sql | tail -n 1)"
+export ORACLE_STANDIN_CONNECTION
 
 dotnet test tests/BRARETEC.B2B.Models.Tests.csproj "$@"

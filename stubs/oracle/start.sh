@@ -76,7 +76,10 @@ CONF
 fi
 
 # Server.
-if as_pg "$PG_BIN/pg_ctl" -D "$DATA" status >/dev/null 2>&1; then
+# A server counts as running only if it answers; a postmaster.pid left by a server that was
+# killed (its PID gone or reused) is removed before starting.
+if as_pg "$PG_BIN/pg_ctl" -D "$DATA" status >/dev/null 2>&1 \
+   && "$PG_BIN/pg_isready" -q -h 127.0.0.1 -p "$(sed -n 4p "$DATA/postmaster.pid" 2>/dev/null || echo "$PORT")"; then
   RUNNING_PORT="$(sed -n 4p "$DATA/postmaster.pid" 2>/dev/null || true)"
   if [ -n "$RUNNING_PORT" ] && [ "$RUNNING_PORT" != "$PORT" ]; then
     log "server already running on port $RUNNING_PORT (not $PORT): using it"
@@ -85,6 +88,7 @@ if as_pg "$PG_BIN/pg_ctl" -D "$DATA" status >/dev/null 2>&1; then
     log "server already running on port $PORT"
   fi
 else
+  rm -f "$DATA/postmaster.pid"
   log "starting the server on 127.0.0.1:$PORT"
   as_pg "$PG_BIN/pg_ctl" -D "$DATA" -l "$DATA/server.log" -w -t 60 \
     -o "-p $PORT -c listen_addresses=127.0.0.1 -c unix_socket_directories=$DATA" start >&2 \
