@@ -90,11 +90,6 @@ namespace Oracle.ManagedDataAccess.Client
 
         public object ExecuteScalar()
         {
-            if (CommandType == CommandType.StoredProcedure)
-            {
-                var row = CallProcedure();
-                return row == null || row.Values.Length == 0 ? null : row.Values[0];
-            }
             using (var command = PrepareText())
                 return command.ExecuteScalar();
         }
@@ -103,22 +98,6 @@ namespace Oracle.ManagedDataAccess.Client
 
         public IDataReader ExecuteReader(CommandBehavior behavior)
         {
-            if (CommandType == CommandType.StoredProcedure)
-            {
-                var row = CallProcedure();
-                // As ODP.NET: the rows of the (first) REF CURSOR that came back.
-                foreach (var value in row?.Values ?? new object[0])
-                    if (value is OracleRefCursor cursor)
-                        return cursor.GetDataReader();
-                var table = new DataTable();
-                if (row != null)
-                {
-                    foreach (var column in row.Names)
-                        table.Columns.Add(table.Columns.Contains(column) ? column + "_" + table.Columns.Count : column, typeof(object));
-                    table.Rows.Add(row.Values);
-                }
-                return table.CreateDataReader();
-            }
             current?.Dispose();
             current = PrepareText();
             return current.ExecuteReader(behavior);
@@ -128,6 +107,8 @@ namespace Oracle.ManagedDataAccess.Client
 
         private NpgsqlCommand PrepareText()
         {
+            if (CommandType == CommandType.StoredProcedure)
+                throw new NotSupportedException("The stand-in runs a stored procedure through ExecuteNonQuery only.");
             var command = NewCommand(ReplacePlaceholders(CommandText ?? string.Empty, out int count));
             if (count > parameters.Count)
                 throw new InvalidOperationException($"The command text has {count} '?' placeholders but only {parameters.Count} parameters.");
@@ -199,12 +180,11 @@ namespace Oracle.ManagedDataAccess.Client
         private sealed class Row
         {
             public string[] Names;
-            public string[] TypeNames;
             public object[] Values;
         }
 
         /// <summary>Calls the function standing in for the procedure and fills the out parameters.</summary>
-        private Row CallProcedure()
+        private void CallProcedure()
         {
             var connection = RequireConnection();
             var inputs = parameters.Cast<OracleParameter>()
@@ -218,18 +198,16 @@ namespace Oracle.ManagedDataAccess.Client
                 sql.Append(i == 0 ? "@p" : ", @p").Append(i + 1);
             sql.Append(')');
 
-            // A refcursor lives only as long as its transaction: with none begun, one is opened
-            // here for the call and the cursors are read before it commits.
+            // A refcursor lives as long as the caller's transaction, on which it is fetched later.
             var transaction = Transaction ?? connection.CurrentTransaction;
-            NpgsqlTransaction implicitTransaction = transaction == null ? connection.Inner.BeginTransaction() : null;
-            try
+            Row row = null;
+            using (var command = NewCommand(sql.ToString()))
             {
-                Row row = null;
-                using (var command = NewCommand(sql.ToString()))
+                for (int i = 0; i < inputs.Count; i++)
+                    command.Parameters.Add(ToNpgsql("p" + (i + 1), inputs[i]));
+                current = command;
+                try
                 {
-                    for (int i = 0; i < inputs.Count; i++)
-                        command.Parameters.Add(ToNpgsql("p" + (i + 1), inputs[i]));
-                    current = command;
                     using (var reader = command.ExecuteReader())
                     {
                         // Read the row into memory and close the reader before the values are used.
@@ -238,58 +216,28 @@ namespace Oracle.ManagedDataAccess.Client
                             row = new Row
                             {
                                 Names = new string[reader.FieldCount],
-                                TypeNames = new string[reader.FieldCount],
                                 Values = new object[reader.FieldCount],
                             };
                             for (int i = 0; i < reader.FieldCount; i++)
                             {
+                                string typeName = reader.GetDataTypeName(i);
                                 row.Names[i] = reader.GetName(i);
-                                row.TypeNames[i] = reader.GetDataTypeName(i);
-                                row.Values[i] = ReadValue(reader, i, row.TypeNames[i]);
+                                row.Values[i] = reader.IsDBNull(i) || typeName == "void" ? DBNull.Value
+                                    : typeName == "refcursor" ? new OracleRefCursor(connection, transaction, reader.GetString(i))
+                                    : reader.GetValue(i);
                             }
                         }
                     }
+                }
+                finally
+                {
                     current = null;
                 }
+            }
 
-                if (row != null)
-                {
-                    bool[] isCursor = new bool[row.Values.Length];
-                    for (int i = 0; i < row.Values.Length; i++)
-                        isCursor[i] = string.Equals(row.TypeNames[i], "refcursor", StringComparison.OrdinalIgnoreCase);
-                    // Parameters declared RefCursor take a cursor even if the column came back as text.
-                    var columnOf = MapOutputs(outputs, row.Names);
-                    foreach (var pair in columnOf)
-                        if (pair.Key.OracleDbType == OracleDbType.RefCursor) isCursor[pair.Value] = true;
-                    for (int i = 0; i < row.Values.Length; i++)
-                    {
-                        if (!isCursor[i] || !(row.Values[i] is string cursorName)) continue;
-                        row.Values[i] = implicitTransaction != null
-                            ? new OracleRefCursor(cursorName, OracleRefCursor.Fetch(connection.Inner, implicitTransaction, cursorName))
-                            : new OracleRefCursor(connection, transaction, cursorName);
-                    }
-                    foreach (var p in outputs)
-                        p.Value = columnOf.TryGetValue(p, out int column) ? row.Values[column] : DBNull.Value;
-                }
-                else
-                {
-                    foreach (var p in outputs)
-                        p.Value = DBNull.Value;
-                }
-
-                implicitTransaction?.Commit();
-                return row;
-            }
-            catch
-            {
-                current = null;
-                try { implicitTransaction?.Rollback(); } catch (Exception) { }
-                throw;
-            }
-            finally
-            {
-                implicitTransaction?.Dispose();
-            }
+            var columnOf = row == null ? new Dictionary<OracleParameter, int>() : MapOutputs(outputs, row.Names);
+            foreach (var p in outputs)
+                p.Value = columnOf.TryGetValue(p, out int column) ? row.Values[column] : DBNull.Value;
         }
 
         /// <summary>Out parameter → column: first by name, then the rest in order.</summary>
@@ -321,12 +269,6 @@ namespace Oracle.ManagedDataAccess.Client
                 used[next] = true;
             }
             return map;
-        }
-
-        private static object ReadValue(NpgsqlDataReader reader, int i, string typeName)
-        {
-            if (reader.IsDBNull(i) || typeName == "void") return DBNull.Value;
-            return reader.GetValue(i);
         }
 
         /// <summary>PKG.PROC → "pkg"."proc"; PROC → "public"."proc"; OWNER.PKG.PROC → "pkg"."proc".</summary>
@@ -370,35 +312,14 @@ namespace Oracle.ManagedDataAccess.Client
             {
                 case string _:
                     return new NpgsqlParameter(name, NpgsqlDbType.Text) { Value = value };
-                case char ch:
-                    return new NpgsqlParameter(name, NpgsqlDbType.Text) { Value = ch.ToString() };
                 case bool _:
                     return new NpgsqlParameter(name, NpgsqlDbType.Boolean) { Value = value };
                 case DateTime _:
                     return new NpgsqlParameter(name, NpgsqlDbType.Timestamp) { Value = value };
-                case DateTimeOffset dto:
-                    return new NpgsqlParameter(name, NpgsqlDbType.Timestamp) { Value = dto.DateTime };
-                case byte[] _:
-                    return new NpgsqlParameter(name, NpgsqlDbType.Bytea) { Value = value };
-                case TimeSpan _:
-                    return new NpgsqlParameter(name, NpgsqlDbType.Interval) { Value = value };
-                case Guid g:
-                    return new NpgsqlParameter(name, NpgsqlDbType.Text) { Value = g.ToString() };
-                case OracleRefCursor cursor:
-                    return new NpgsqlParameter(name, NpgsqlDbType.Refcursor) { Value = cursor.ToString() };
             }
-            if (value is Enum || value is decimal || value is double || value is float || value is int || value is long
+            if (value is decimal || value is double || value is float || value is int || value is long
                 || value is short || value is byte || value is sbyte || value is uint || value is ulong || value is ushort)
-            {
-                try
-                {
-                    return new NpgsqlParameter(name, NpgsqlDbType.Numeric) { Value = Convert.ToDecimal(value) };
-                }
-                catch (OverflowException)
-                {
-                    return new NpgsqlParameter(name, NpgsqlDbType.Double) { Value = Convert.ToDouble(value) };
-                }
-            }
+                return new NpgsqlParameter(name, NpgsqlDbType.Numeric) { Value = Convert.ToDecimal(value) };
             return new NpgsqlParameter(name, value);
         }
 
@@ -427,8 +348,6 @@ namespace Oracle.ManagedDataAccess.Client
                     return NpgsqlDbType.Timestamp;
                 case DbType.Boolean:
                     return NpgsqlDbType.Boolean;
-                case DbType.Binary:
-                    return NpgsqlDbType.Bytea;
                 default:
                     return NpgsqlDbType.Text;
             }

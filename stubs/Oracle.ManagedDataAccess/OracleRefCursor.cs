@@ -25,18 +25,13 @@ namespace Oracle.ManagedDataAccess.Types
             this.name = name;
         }
 
-        /// <summary>A cursor whose rows were already fetched (its transaction has ended since).</summary>
-        internal OracleRefCursor(string name, DataTable rows)
-        {
-            this.name = name;
-            this.rows = rows;
-        }
-
         public IDataReader GetDataReader()
         {
             if (disposed) throw new ObjectDisposedException(nameof(OracleRefCursor));
             if (rows == null)
-                rows = Fetch(connection.Inner, transaction?.Inner, name);
+                using (var command = new NpgsqlCommand("FETCH ALL FROM " + Quote(name), connection.Inner, transaction?.Inner))
+                using (var source = command.ExecuteReader())
+                    rows = Load(source);
             reader?.Dispose();
             reader = rows.CreateDataReader();
             return reader;
@@ -66,15 +61,8 @@ namespace Oracle.ManagedDataAccess.Types
             }
         }
 
-        internal static DataTable Fetch(NpgsqlConnection connection, NpgsqlTransaction transaction, string name)
-        {
-            using (var command = new NpgsqlCommand("FETCH ALL FROM " + Quote(name), connection, transaction))
-            using (var source = command.ExecuteReader())
-                return Load(source);
-        }
-
         /// <summary>Copies the rows of a reader into a table (duplicate column names get a suffix).</summary>
-        internal static DataTable Load(IDataReader source)
+        private static DataTable Load(IDataReader source)
         {
             var table = new DataTable();
             for (int i = 0; i < source.FieldCount; i++)
