@@ -1,6 +1,5 @@
-// Stand-in for ODP.NET (Oracle.ManagedDataAccess) over PostgreSQL: a command parameter. Its
-// OracleDbType and DbType follow each other; the command maps it onto an Npgsql parameter.
-using System;
+// Stand-in for ODP.NET (Oracle.ManagedDataAccess) over PostgreSQL: a command parameter; the
+// command maps it onto an Npgsql parameter.
 using System.Data;
 
 namespace Oracle.ManagedDataAccess.Client
@@ -34,28 +33,16 @@ namespace Oracle.ManagedDataAccess.Client
 
     public sealed class OracleParameter : IDbDataParameter
     {
-        private OracleDbType oracleDbType = OracleDbType.Varchar2;
-        private DbType dbType = DbType.String;
-
-        public OracleParameter() { }
-
-        public OracleParameter(string parameterName, object value)
-        {
-            ParameterName = parameterName;
-            Value = value;
-        }
-
-        public OracleParameter(string parameterName, OracleDbType type)
-        {
-            ParameterName = parameterName;
-            OracleDbType = type;
-        }
-
         public string ParameterName { get; set; } = string.Empty;
 
         public object Value { get; set; }
 
         public ParameterDirection Direction { get; set; } = ParameterDirection.Input;
+
+        /// <summary>Set by the library (RefCursor for a cursor); the stand-in types its calls by DbType and value.</summary>
+        public OracleDbType OracleDbType { get; set; } = OracleDbType.Varchar2;
+
+        public DbType DbType { get; set; } = DbType.String;
 
         public bool IsNullable { get; set; }
 
@@ -68,80 +55,6 @@ namespace Oracle.ManagedDataAccess.Client
         public byte Precision { get; set; }
 
         public byte Scale { get; set; }
-
-        public OracleDbType OracleDbType
-        {
-            get => oracleDbType;
-            set
-            {
-                oracleDbType = value;
-                dbType = ToDbType(value);
-            }
-        }
-
-        public DbType DbType
-        {
-            get => dbType;
-            set
-            {
-                dbType = value;
-                oracleDbType = ToOracleDbType(value);
-            }
-        }
-
-        private static DbType ToDbType(OracleDbType type)
-        {
-            switch (type)
-            {
-                case OracleDbType.Byte: return DbType.Byte;
-                case OracleDbType.Int16: return DbType.Int16;
-                case OracleDbType.Int32: return DbType.Int32;
-                case OracleDbType.Int64: return DbType.Int64;
-                case OracleDbType.Decimal: return DbType.Decimal;
-                case OracleDbType.Double: return DbType.Double;
-                case OracleDbType.Single: return DbType.Single;
-                case OracleDbType.Date: return DbType.Date;
-                case OracleDbType.TimeStamp: return DbType.DateTime;
-                case OracleDbType.Boolean: return DbType.Boolean;
-                case OracleDbType.Blob:
-                case OracleDbType.BFile:
-                case OracleDbType.Raw:
-                case OracleDbType.LongRaw: return DbType.Binary;
-                case OracleDbType.RefCursor: return DbType.Object;
-                case OracleDbType.Char:
-                case OracleDbType.NChar: return DbType.StringFixedLength;
-                default: return DbType.String;
-            }
-        }
-
-        private static OracleDbType ToOracleDbType(DbType type)
-        {
-            switch (type)
-            {
-                case DbType.Byte:
-                case DbType.SByte: return OracleDbType.Byte;
-                case DbType.Int16:
-                case DbType.UInt16: return OracleDbType.Int16;
-                case DbType.Int32:
-                case DbType.UInt32: return OracleDbType.Int32;
-                case DbType.Int64:
-                case DbType.UInt64: return OracleDbType.Int64;
-                case DbType.Decimal:
-                case DbType.Currency:
-                case DbType.VarNumeric: return OracleDbType.Decimal;
-                case DbType.Double: return OracleDbType.Double;
-                case DbType.Single: return OracleDbType.Single;
-                case DbType.Date: return OracleDbType.Date;
-                case DbType.DateTime:
-                case DbType.DateTime2:
-                case DbType.DateTimeOffset: return OracleDbType.TimeStamp;
-                case DbType.Boolean: return OracleDbType.Boolean;
-                case DbType.Binary: return OracleDbType.Raw;
-                case DbType.AnsiStringFixedLength:
-                case DbType.StringFixedLength: return OracleDbType.Char;
-                default: return OracleDbType.Varchar2;
-            }
-        }
 
         public override string ToString() => ParameterName;
     }
