@@ -83,9 +83,9 @@ namespace Spyro.b2b.models
         public virtual GAALM ObtenerDatosAlmacenArticulo(string p_gaalmnom_cod, string p_gaart_cod, int? p_n_decim)
         {
             return conexion.Query<GAALM>(
-                "SELECT gaalmnom_cod AS GAALMNOM_COD, gaart_cod AS GAART_COD, round(stock, ?decimales?) AS STOCK, " +
-                "round(stock_minimo, ?decimales?) AS STOCK_MINIMO, round(stock_reaprovisiona, ?decimales?) AS STOCK_REAPROVISIONA " +
-                "FROM gaalm WHERE gaalmnom_cod = ?almacen? AND gaart_cod = ?articulo?",
+                "SELECT gaalmnom_cod AS GAALMNOM_COD, gaart_cod AS GAART_COD, round(stock, d) AS STOCK, " +
+                "round(stock_minimo, d) AS STOCK_MINIMO, round(stock_reaprovisiona, d) AS STOCK_REAPROVISIONA " +
+                "FROM gaalm, (SELECT CAST(?decimales? AS integer) AS d) p WHERE gaalmnom_cod = ?almacen? AND gaart_cod = ?articulo?",
                 new { decimales = p_n_decim ?? 0, almacen = p_gaalmnom_cod, articulo = p_gaart_cod }).SingleOrDefault();
         }
 

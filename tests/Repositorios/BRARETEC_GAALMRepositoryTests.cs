@@ -41,5 +41,17 @@ namespace BRARETEC.B2B.Models.Tests
 
             Assert.Equal(new[] { "W5G2=True", "W5G3=False" }, Disponibles(almacen));
         }
+
+        [Fact]
+        public void Los_datos_de_reaprovision_se_guardan_y_se_leen_redondeados()
+        {
+            var repositorio = Repositorio();
+
+            repositorio.ActualizarDatosReaprovision("W5AL", "W5G2", 0.456m, 20);
+            var datos = repositorio.ObtenerDatosAlmacenArticulo("W5AL", "W5G2", 2);
+
+            Assert.Equal(new decimal?[] { 1m, 0.46m, 20m }, new[] { datos.STOCK, datos.STOCK_MINIMO, datos.STOCK_REAPROVISIONA });
+            Assert.Equal(new[] { "W5G3=False" }, Disponibles(repositorio.getListaReaprovisiona(new AFVMRoturaStock { codigoIdioma = "ES" }, "W5AL")));
+        }
     }
 }
