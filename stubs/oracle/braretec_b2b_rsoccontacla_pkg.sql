@@ -127,3 +127,22 @@ BEGIN
         RAISE EXCEPTION 'ORA-20001: No existe el contacto % (%) de %', p_nombre, p_contactip_cod, p_rsocial_cod;
     END IF;
 END $$ LANGUAGE plpgsql;
+
+-- The SELECT that AUDITORIA_CONTACTOS opens (all its rows), with the values in it; an order by anything but the rows'
+-- columns is an error.
+CREATE OR REPLACE FUNCTION braretec_b2b_rsoccontacla_pkg.sql_auditoria_contactos(p_empgrupo_cod text, p_emp_cod text, p_tip_vc text,
+    p_gvagente_cod numeric, p_ggclipr_cod numeric, p_filtro_clientes text, p_f_vigencia_ini timestamp, p_f_vigencia_fin timestamp,
+    p_concepto text, p_fact_mayor_a numeric, p_idioma text, p_opcion text, p_order_by text) RETURNS text AS $$
+DECLARE
+    v_orden text := coalesce(p_order_by, 'cod, nombre_cont, concepto');
+BEGIN
+    IF v_orden !~* ('^\s*(cod|nombre|rsocial_cod|contactip_cod|nombre_cont|e_mail|concepto|f_vigencia|fact_anual|baja_sn|estado)'
+                    '(\s+(asc|desc))?(\s*,\s*(cod|nombre|rsocial_cod|contactip_cod|nombre_cont|e_mail|concepto|f_vigencia|fact_anual|baja_sn|estado)'
+                    '(\s+(asc|desc))?)*\s*$') THEN
+        RAISE EXCEPTION 'ORA-20001: Orden no válido: %', p_order_by;
+    END IF;
+    RETURN format('SELECT * FROM braretec_b2b_rsoccontacla_pkg.filas_auditoria(%L, %L, %L, %L::numeric, %L::numeric, %L, '
+                  '%L::timestamp, %L::timestamp, %L, %L::numeric, %L, %L) ORDER BY %s', p_empgrupo_cod, p_emp_cod, p_tip_vc,
+                  p_gvagente_cod, p_ggclipr_cod, p_filtro_clientes, p_f_vigencia_ini, p_f_vigencia_fin, p_concepto, p_fact_mayor_a,
+                  p_idioma, p_opcion, v_orden);
+END $$ LANGUAGE plpgsql;

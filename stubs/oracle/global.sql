@@ -31,3 +31,26 @@ CREATE OR REPLACE FUNCTION public.braretec_gaartdescr_i_m(p_empgrupo_cod text, p
     ON CONFLICT (empgrupo_cod, gaart_cod, tip_vc, ggobstip_cod, idiomas_cod) DO UPDATE SET descrip = excluded.descrip
     RETURNING rid;
 $$ LANGUAGE sql;
+
+-- Distributions (iddistribucion) and the offer revision each one goes with.
+DROP TABLE IF EXISTS public.adistribucion;
+CREATE TABLE public.adistribucion (iddistribucion numeric PRIMARY KEY, empgrupo_cod text, emp_cod text, tip_vc text,
+    ggofetip_rev text, n_ofe_rev numeric, n_revision numeric);
+
+-- BRARETEC_ACTUALIZAR_ADISTRIBUCION: ties the distribution to the offer's revision; an unknown distribution is reported
+-- in p_mensaje_error.
+CREATE OR REPLACE FUNCTION public.braretec_actualizar_adistribucion(p_iddistribucion numeric, p_empgrupo_cod text,
+    p_emp_cod text, p_tip_vc text, p_ggofetip_rev text, p_n_ofe_rev numeric, p_n_revision numeric,
+    OUT p_mensaje_info text, OUT p_mensaje_error text) AS $$
+BEGIN
+    UPDATE public.adistribucion
+       SET empgrupo_cod = p_empgrupo_cod, emp_cod = p_emp_cod, tip_vc = p_tip_vc, ggofetip_rev = p_ggofetip_rev,
+           n_ofe_rev = p_n_ofe_rev, n_revision = p_n_revision
+     WHERE iddistribucion = p_iddistribucion;
+    IF FOUND THEN
+        p_mensaje_info := format('Distribución %s asignada a la revisión %s de la oferta %s/%s', p_iddistribucion, p_n_revision,
+                                 p_ggofetip_rev, p_n_ofe_rev);
+    ELSE
+        p_mensaje_error := format('No existe la distribución %s', p_iddistribucion);
+    END IF;
+END $$ LANGUAGE plpgsql;
