@@ -48,38 +48,6 @@ BEGIN
         ORDER BY a.cod;
 END $$ LANGUAGE plpgsql;
 
--- Number of order lines that pass the filter (what DAME_LINEASPED_FILTRO pages through); NULL means any.
--- p_series_si / p_series_no (series to keep / to leave out) and p_filtro_agentes are comma-separated lists;
--- p_descrip also matches the description translated into p_idiomas_cod under p_ggobstip_cod;
--- p_solo_art_catalogo_sn = 'S' keeps only the lines of catalogue articles.
-CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasped_numfilas(p_empgrupo_cod text, p_emp_cod text,
-    p_tip_vc text, p_ggpedtip_cod text, p_n_pedido numeric, p_ggclipr_cod numeric, p_gvagente_cod numeric,
-    p_gaart_cod text, p_descrip text, p_idiomas_cod text, p_ggobstip_cod text, p_f_ini timestamp,
-    p_f_fin timestamp, p_series_si text, p_series_no text, p_filtro_agentes text, p_solo_art_catalogo_sn text)
-RETURNS numeric AS $$
-    SELECT count(*)
-    FROM braretec_ne029_pkg.lineasped l
-    WHERE (p_empgrupo_cod IS NULL OR l.empgrupo_cod = p_empgrupo_cod)
-      AND (p_emp_cod IS NULL OR l.emp_cod = p_emp_cod)
-      AND (p_tip_vc IS NULL OR l.tip_vc = p_tip_vc)
-      AND (p_ggpedtip_cod IS NULL OR l.ggpedtip_cod = p_ggpedtip_cod)
-      AND (p_n_pedido IS NULL OR l.n_pedido = p_n_pedido)
-      AND (p_ggclipr_cod IS NULL OR l.ggclipr_cod = p_ggclipr_cod)
-      AND (p_gvagente_cod IS NULL OR l.gvagente_cod = p_gvagente_cod)
-      AND (p_gaart_cod IS NULL OR l.gaart_cod = p_gaart_cod)
-      AND (p_descrip IS NULL OR l.descrip ILIKE '%' || p_descrip || '%'
-           OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.observaciones o
-                      WHERE o.empgrupo_cod = l.empgrupo_cod AND o.gaart_cod = l.gaart_cod AND o.ggobstip_cod = p_ggobstip_cod
-                        AND o.idiomas_cod = p_idiomas_cod AND o.texto ILIKE '%' || p_descrip || '%'))
-      AND (p_f_ini IS NULL OR l.f_ped >= p_f_ini)
-      AND (p_f_fin IS NULL OR l.f_ped <= p_f_fin)
-      AND (p_series_si IS NULL OR l.ggpedtip_cod = ANY (string_to_array(replace(p_series_si, ' ', ''), ',')))
-      AND (p_series_no IS NULL OR l.ggpedtip_cod <> ALL (string_to_array(replace(p_series_no, ' ', ''), ',')))
-      AND (p_filtro_agentes IS NULL OR l.gvagente_cod::text = ANY (string_to_array(replace(p_filtro_agentes, ' ', ''), ',')))
-      AND (coalesce(p_solo_art_catalogo_sn, 'N') <> 'S' OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.articulos a
-                      WHERE a.empgrupo_cod = l.empgrupo_cod AND a.cod = l.gaart_cod));
-$$ LANGUAGE sql;
-
 -- The functions below also read the tables of packages whose files load after this one (GGCLIPR_PKG,
 -- BRARETEC_NE053_PKG, BRARETEC_NE098_PKG, BRARETEC_PRECIOS_PKG, SPTRADDATOS_PKG): they are looked up when the functions run.
 SET check_function_bodies = off;
@@ -201,11 +169,51 @@ BEGIN
         ORDER BY q.cod;
 END $$ LANGUAGE plpgsql;
 
--- Delivery-note lines (BRARETEC_GGXXXLIN_PKG's lines of the ALB documents of BRARETEC_GGXXXCAB_PKG) that pass the filter;
--- NULL means any. The agent is the client's (GGCLIPR_PKG); the invoice (p_n_fact_asoc), the order the delivery note
--- comes from (p_ggpedtip_cod_ori, p_n_pedido_ori) and the client's reference are in documentos; the other filters
--- as in DAME_LINEASPED_NUMFILAS. Ordered by the column p_orden p_dirorden (ASC or DESC; any other column or direction
--- is an error), then by delivery note and line; page p_numpagina (from 1) of p_lonpagina rows (all when NULL).
+-- Lines (BRARETEC_GGXXXLIN_PKG's) of the documents of the kind p_tipo_docum (ALB, OFE) of BRARETEC_GGXXXCAB_PKG that pass
+-- the filter, as DAME_LINEASALB_* and DAME_LINEASOFE_* read them; NULL means any. The agent is the client's (GGCLIPR_PKG);
+-- the invoice (p_n_fact_asoc), the order the document comes from (p_ggpedtip_cod_ori, p_n_pedido_ori) and the client's
+-- reference are in documentos; the other filters as in filtra_lineasped. The currency is the header's (the client's when none).
+CREATE OR REPLACE FUNCTION braretec_ne029_pkg.filtra_lineas(p_tipo_docum text, p_empgrupo_cod text, p_emp_cod text,
+    p_tip_vc text, p_ggxxxtip_cod text, p_n_docum numeric, p_ggclipr_cod numeric, p_gvagente_cod numeric, p_gaart_cod text,
+    p_descrip text, p_idiomas_cod text, p_ggobstip_cod text, p_f_ini timestamp, p_f_fin timestamp, p_n_fact_asoc numeric,
+    p_ggpedtip_cod_ori text, p_n_pedido_ori numeric, p_series_si text, p_series_no text, p_filtro_agentes text,
+    p_solo_art_catalogo_sn text)
+RETURNS TABLE (empgrupo_cod text, emp_cod text, tip_vc text, ggxxxtip_cod text, n_docum numeric, su_ref text, f_docum timestamp,
+    ggclipr_cod numeric, nombre text, n_lin numeric, gaart_cod text, descrip text, c_uni1 numeric, pr_precio numeric,
+    dto_medio numeric, i_netoext numeric, monedas_cod text) AS $$
+    SELECT l.empgrupo_cod, l.emp_cod, l.tip_vc, l.ggxxxtip_cod, l.n_docum, d.su_ref, c.f_docum, c.ggclipr_cod, k.nombre, l.n_lin,
+           l.gaart_cod, coalesce(o.texto, l.descrip), l.c_uni1, l.pr_precio, l.dto_medio, l.i_netoext,
+           coalesce(c.monedas_cod, k.monedas_cod)
+    FROM braretec_ggxxxlin_pkg.ggxxxlin l
+    JOIN braretec_ggxxxcab_pkg.ggxxxcab c USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
+    LEFT JOIN braretec_ne029_pkg.documentos d USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
+    LEFT JOIN ggclipr_pkg.ggclipr k ON (k.empgrupo_cod, k.tip_vc, k.cod) = (l.empgrupo_cod, l.tip_vc, c.ggclipr_cod)
+    LEFT JOIN braretec_ne029_pkg.observaciones o ON (o.empgrupo_cod, o.gaart_cod, o.ggobstip_cod, o.idiomas_cod)
+                                                   = (l.empgrupo_cod, l.gaart_cod, p_ggobstip_cod, p_idiomas_cod)
+    WHERE l.tipo_docum = p_tipo_docum
+      AND (p_empgrupo_cod IS NULL OR l.empgrupo_cod = p_empgrupo_cod)
+      AND (p_emp_cod IS NULL OR l.emp_cod = p_emp_cod)
+      AND (p_tip_vc IS NULL OR l.tip_vc = p_tip_vc)
+      AND (p_ggxxxtip_cod IS NULL OR l.ggxxxtip_cod = p_ggxxxtip_cod)
+      AND (p_n_docum IS NULL OR l.n_docum = p_n_docum)
+      AND (p_ggclipr_cod IS NULL OR c.ggclipr_cod = p_ggclipr_cod)
+      AND (p_gvagente_cod IS NULL OR k.gvagente_cod = p_gvagente_cod)
+      AND (p_gaart_cod IS NULL OR l.gaart_cod = p_gaart_cod)
+      AND (p_descrip IS NULL OR l.descrip ILIKE '%' || p_descrip || '%' OR o.texto ILIKE '%' || p_descrip || '%')
+      AND (p_f_ini IS NULL OR c.f_docum >= p_f_ini)
+      AND (p_f_fin IS NULL OR c.f_docum <= p_f_fin)
+      AND (p_n_fact_asoc IS NULL OR d.n_fact_asoc = p_n_fact_asoc)
+      AND (p_ggpedtip_cod_ori IS NULL OR d.ggxxxtip_ori = p_ggpedtip_cod_ori)
+      AND (p_n_pedido_ori IS NULL OR d.n_docum_ori = p_n_pedido_ori)
+      AND (p_series_si IS NULL OR l.ggxxxtip_cod = ANY (string_to_array(replace(p_series_si, ' ', ''), ',')))
+      AND (p_series_no IS NULL OR l.ggxxxtip_cod <> ALL (string_to_array(replace(p_series_no, ' ', ''), ',')))
+      AND (p_filtro_agentes IS NULL OR k.gvagente_cod::text = ANY (string_to_array(replace(p_filtro_agentes, ' ', ''), ',')))
+      AND (coalesce(p_solo_art_catalogo_sn, 'N') <> 'S' OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.articulos a
+                      WHERE a.empgrupo_cod = l.empgrupo_cod AND a.cod = l.gaart_cod));
+$$ LANGUAGE sql;
+
+-- Delivery-note lines of filtra_lineas (ALB). Ordered by the column p_orden p_dirorden (ASC or DESC; any other column or
+-- direction is an error), then by delivery note and line; page p_numpagina (from 1) of p_lonpagina rows (all when NULL).
 CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasalb_filtro(p_empgrupo_cod text, p_emp_cod text, p_tip_vc text,
     p_ggalbtip_cod text, p_n_albaran numeric, p_ggclipr_cod numeric, p_gvagente_cod numeric, p_gaart_cod text, p_descrip text,
     p_idiomas_cod text, p_ggobstip_cod text, p_f_ini timestamp, p_f_fin timestamp, p_n_fact_asoc numeric,
@@ -221,36 +229,12 @@ BEGIN
     END IF;
     OPEN p_cursor FOR
         SELECT * FROM (
-            SELECT l.empgrupo_cod, l.emp_cod, l.tip_vc, l.ggxxxtip_cod AS ggalbtip_cod, l.n_docum AS n_albaran, d.su_ref AS su_ref_alb,
-                   c.f_docum AS f_albaran, c.ggclipr_cod, k.nombre, l.n_lin::text AS n_lin, l.gaart_cod,
-                   coalesce(o.texto, l.descrip) AS descrip, l.c_uni1, l.pr_precio, l.dto_medio, l.i_netoext,
-                   coalesce(c.monedas_cod, k.monedas_cod) AS monedas_cod
-            FROM braretec_ggxxxlin_pkg.ggxxxlin l
-            JOIN braretec_ggxxxcab_pkg.ggxxxcab c USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
-            LEFT JOIN braretec_ne029_pkg.documentos d USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
-            LEFT JOIN ggclipr_pkg.ggclipr k ON (k.empgrupo_cod, k.tip_vc, k.cod) = (l.empgrupo_cod, l.tip_vc, c.ggclipr_cod)
-            LEFT JOIN braretec_ne029_pkg.observaciones o ON (o.empgrupo_cod, o.gaart_cod, o.ggobstip_cod, o.idiomas_cod)
-                                                           = (l.empgrupo_cod, l.gaart_cod, p_ggobstip_cod, p_idiomas_cod)
-            WHERE l.tipo_docum = 'ALB'
-              AND (p_empgrupo_cod IS NULL OR l.empgrupo_cod = p_empgrupo_cod)
-              AND (p_emp_cod IS NULL OR l.emp_cod = p_emp_cod)
-              AND (p_tip_vc IS NULL OR l.tip_vc = p_tip_vc)
-              AND (p_ggalbtip_cod IS NULL OR l.ggxxxtip_cod = p_ggalbtip_cod)
-              AND (p_n_albaran IS NULL OR l.n_docum = p_n_albaran)
-              AND (p_ggclipr_cod IS NULL OR c.ggclipr_cod = p_ggclipr_cod)
-              AND (p_gvagente_cod IS NULL OR k.gvagente_cod = p_gvagente_cod)
-              AND (p_gaart_cod IS NULL OR l.gaart_cod = p_gaart_cod)
-              AND (p_descrip IS NULL OR l.descrip ILIKE '%' || p_descrip || '%' OR o.texto ILIKE '%' || p_descrip || '%')
-              AND (p_f_ini IS NULL OR c.f_docum >= p_f_ini)
-              AND (p_f_fin IS NULL OR c.f_docum <= p_f_fin)
-              AND (p_n_fact_asoc IS NULL OR d.n_fact_asoc = p_n_fact_asoc)
-              AND (p_ggpedtip_cod_ori IS NULL OR d.ggxxxtip_ori = p_ggpedtip_cod_ori)
-              AND (p_n_pedido_ori IS NULL OR d.n_docum_ori = p_n_pedido_ori)
-              AND (p_series_si IS NULL OR l.ggxxxtip_cod = ANY (string_to_array(replace(p_series_si, ' ', ''), ',')))
-              AND (p_series_no IS NULL OR l.ggxxxtip_cod <> ALL (string_to_array(replace(p_series_no, ' ', ''), ',')))
-              AND (p_filtro_agentes IS NULL OR k.gvagente_cod::text = ANY (string_to_array(replace(p_filtro_agentes, ' ', ''), ',')))
-              AND (coalesce(p_solo_art_catalogo_sn, 'N') <> 'S' OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.articulos a
-                              WHERE a.empgrupo_cod = l.empgrupo_cod AND a.cod = l.gaart_cod))) q
+            SELECT empgrupo_cod, emp_cod, tip_vc, ggxxxtip_cod AS ggalbtip_cod, n_docum AS n_albaran, su_ref AS su_ref_alb,
+                   f_docum AS f_albaran, ggclipr_cod, nombre, n_lin::text AS n_lin, gaart_cod, descrip, c_uni1, pr_precio, dto_medio,
+                   i_netoext, monedas_cod
+            FROM braretec_ne029_pkg.filtra_lineas('ALB', p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggalbtip_cod, p_n_albaran,
+                p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_n_fact_asoc,
+                p_ggpedtip_cod_ori, p_n_pedido_ori, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn)) q
         ORDER BY CASE WHEN upper(p_dirorden) = 'DESC' THEN to_jsonb(q) -> v_orden END DESC, to_jsonb(q) -> v_orden,
                  q.ggalbtip_cod, q.n_albaran, q.n_lin::numeric
         OFFSET (coalesce(p_numpagina, 1) - 1) * p_lonpagina LIMIT p_lonpagina;
@@ -266,32 +250,9 @@ CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasalb_filtro_sum(p_empgru
     OUT p_i_netoext_tot numeric) AS $$
     SELECT sum(l.c_uni1), round(sum(l.c_uni1 * l.pr_precio) / nullif(sum(l.c_uni1), 0), 4),
            round(sum(l.c_uni1 * l.pr_precio * l.dto_medio) / nullif(sum(l.c_uni1 * l.pr_precio), 0), 2), sum(l.i_netoext)
-    FROM braretec_ggxxxlin_pkg.ggxxxlin l
-    JOIN braretec_ggxxxcab_pkg.ggxxxcab c USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
-    LEFT JOIN braretec_ne029_pkg.documentos d USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
-    LEFT JOIN ggclipr_pkg.ggclipr k ON (k.empgrupo_cod, k.tip_vc, k.cod) = (l.empgrupo_cod, l.tip_vc, c.ggclipr_cod)
-    LEFT JOIN braretec_ne029_pkg.observaciones o ON (o.empgrupo_cod, o.gaart_cod, o.ggobstip_cod, o.idiomas_cod)
-                                                   = (l.empgrupo_cod, l.gaart_cod, p_ggobstip_cod, p_idiomas_cod)
-    WHERE l.tipo_docum = 'ALB'
-      AND (p_empgrupo_cod IS NULL OR l.empgrupo_cod = p_empgrupo_cod)
-      AND (p_emp_cod IS NULL OR l.emp_cod = p_emp_cod)
-      AND (p_tip_vc IS NULL OR l.tip_vc = p_tip_vc)
-      AND (p_ggalbtip_cod IS NULL OR l.ggxxxtip_cod = p_ggalbtip_cod)
-      AND (p_n_albaran IS NULL OR l.n_docum = p_n_albaran)
-      AND (p_ggclipr_cod IS NULL OR c.ggclipr_cod = p_ggclipr_cod)
-      AND (p_gvagente_cod IS NULL OR k.gvagente_cod = p_gvagente_cod)
-      AND (p_gaart_cod IS NULL OR l.gaart_cod = p_gaart_cod)
-      AND (p_descrip IS NULL OR l.descrip ILIKE '%' || p_descrip || '%' OR o.texto ILIKE '%' || p_descrip || '%')
-      AND (p_f_ini IS NULL OR c.f_docum >= p_f_ini)
-      AND (p_f_fin IS NULL OR c.f_docum <= p_f_fin)
-      AND (p_n_fact_asoc IS NULL OR d.n_fact_asoc = p_n_fact_asoc)
-      AND (p_ggpedtip_cod_ori IS NULL OR d.ggxxxtip_ori = p_ggpedtip_cod_ori)
-      AND (p_n_pedido_ori IS NULL OR d.n_docum_ori = p_n_pedido_ori)
-      AND (p_series_si IS NULL OR l.ggxxxtip_cod = ANY (string_to_array(replace(p_series_si, ' ', ''), ',')))
-      AND (p_series_no IS NULL OR l.ggxxxtip_cod <> ALL (string_to_array(replace(p_series_no, ' ', ''), ',')))
-      AND (p_filtro_agentes IS NULL OR k.gvagente_cod::text = ANY (string_to_array(replace(p_filtro_agentes, ' ', ''), ',')))
-      AND (coalesce(p_solo_art_catalogo_sn, 'N') <> 'S' OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.articulos a
-                      WHERE a.empgrupo_cod = l.empgrupo_cod AND a.cod = l.gaart_cod));
+    FROM braretec_ne029_pkg.filtra_lineas('ALB', p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggalbtip_cod, p_n_albaran, p_ggclipr_cod,
+        p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_n_fact_asoc, p_ggpedtip_cod_ori,
+        p_n_pedido_ori, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn) l;
 $$ LANGUAGE sql;
 
 -- Number of delivery-note lines that pass DAME_LINEASALB_FILTRO's filter.
@@ -301,38 +262,13 @@ CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasalb_numfilas(p_empgrupo
     p_ggpedtip_cod_ori text, p_n_pedido_ori numeric, p_series_si text, p_series_no text, p_filtro_agentes text,
     p_solo_art_catalogo_sn text) RETURNS numeric AS $$
     SELECT count(*)
-    FROM braretec_ggxxxlin_pkg.ggxxxlin l
-    JOIN braretec_ggxxxcab_pkg.ggxxxcab c USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
-    LEFT JOIN braretec_ne029_pkg.documentos d USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
-    LEFT JOIN ggclipr_pkg.ggclipr k ON (k.empgrupo_cod, k.tip_vc, k.cod) = (l.empgrupo_cod, l.tip_vc, c.ggclipr_cod)
-    LEFT JOIN braretec_ne029_pkg.observaciones o ON (o.empgrupo_cod, o.gaart_cod, o.ggobstip_cod, o.idiomas_cod)
-                                                   = (l.empgrupo_cod, l.gaart_cod, p_ggobstip_cod, p_idiomas_cod)
-    WHERE l.tipo_docum = 'ALB'
-      AND (p_empgrupo_cod IS NULL OR l.empgrupo_cod = p_empgrupo_cod)
-      AND (p_emp_cod IS NULL OR l.emp_cod = p_emp_cod)
-      AND (p_tip_vc IS NULL OR l.tip_vc = p_tip_vc)
-      AND (p_ggalbtip_cod IS NULL OR l.ggxxxtip_cod = p_ggalbtip_cod)
-      AND (p_n_albaran IS NULL OR l.n_docum = p_n_albaran)
-      AND (p_ggclipr_cod IS NULL OR c.ggclipr_cod = p_ggclipr_cod)
-      AND (p_gvagente_cod IS NULL OR k.gvagente_cod = p_gvagente_cod)
-      AND (p_gaart_cod IS NULL OR l.gaart_cod = p_gaart_cod)
-      AND (p_descrip IS NULL OR l.descrip ILIKE '%' || p_descrip || '%' OR o.texto ILIKE '%' || p_descrip || '%')
-      AND (p_f_ini IS NULL OR c.f_docum >= p_f_ini)
-      AND (p_f_fin IS NULL OR c.f_docum <= p_f_fin)
-      AND (p_n_fact_asoc IS NULL OR d.n_fact_asoc = p_n_fact_asoc)
-      AND (p_ggpedtip_cod_ori IS NULL OR d.ggxxxtip_ori = p_ggpedtip_cod_ori)
-      AND (p_n_pedido_ori IS NULL OR d.n_docum_ori = p_n_pedido_ori)
-      AND (p_series_si IS NULL OR l.ggxxxtip_cod = ANY (string_to_array(replace(p_series_si, ' ', ''), ',')))
-      AND (p_series_no IS NULL OR l.ggxxxtip_cod <> ALL (string_to_array(replace(p_series_no, ' ', ''), ',')))
-      AND (p_filtro_agentes IS NULL OR k.gvagente_cod::text = ANY (string_to_array(replace(p_filtro_agentes, ' ', ''), ',')))
-      AND (coalesce(p_solo_art_catalogo_sn, 'N') <> 'S' OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.articulos a
-                      WHERE a.empgrupo_cod = l.empgrupo_cod AND a.cod = l.gaart_cod));
+    FROM braretec_ne029_pkg.filtra_lineas('ALB', p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggalbtip_cod, p_n_albaran, p_ggclipr_cod,
+        p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_n_fact_asoc, p_ggpedtip_cod_ori,
+        p_n_pedido_ori, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
 $$ LANGUAGE sql;
 
--- Offer lines (BRARETEC_GGXXXLIN_PKG's lines of the OFE documents of BRARETEC_GGXXXCAB_PKG) that pass the filter; NULL
--- means any. The agent is the client's (GGCLIPR_PKG), the client's reference is in documentos; the other filters as in
--- DAME_LINEASPED_NUMFILAS. Ordered by the column p_orden p_dirorden (ASC or DESC; any other column or direction is an
--- error), then by offer and line; page p_numpagina (from 1) of p_lonpagina rows (all when NULL).
+-- Offer lines of filtra_lineas (OFE). Ordered by the column p_orden p_dirorden (ASC or DESC; any other column or direction
+-- is an error), then by offer and line; page p_numpagina (from 1) of p_lonpagina rows (all when NULL).
 CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasofe_filtro(p_empgrupo_cod text, p_emp_cod text, p_tip_vc text,
     p_ggofetip_cod text, p_n_ofe numeric, p_ggclipr_cod numeric, p_gvagente_cod numeric, p_gaart_cod text, p_descrip text,
     p_idiomas_cod text, p_ggobstip_cod text, p_f_ini timestamp, p_f_fin timestamp, p_orden text, p_dirorden text,
@@ -347,33 +283,11 @@ BEGIN
         RAISE EXCEPTION 'ORA-20001: Orden no válido: % %', p_orden, p_dirorden;
     END IF;
     OPEN p_cursor FOR
-        SELECT * FROM (
-            SELECT l.empgrupo_cod, l.emp_cod, l.tip_vc, l.ggxxxtip_cod AS ggofetip_cod, l.n_docum AS n_ofe, d.su_ref AS su_ref_ofe,
-                   c.f_docum AS f_ofe, c.ggclipr_cod, k.nombre, l.n_lin, l.gaart_cod, coalesce(o.texto, l.descrip) AS descrip,
-                   l.c_uni1, l.pr_precio, l.dto_medio, l.i_netoext, coalesce(c.monedas_cod, k.monedas_cod) AS monedas_cod
-            FROM braretec_ggxxxlin_pkg.ggxxxlin l
-            JOIN braretec_ggxxxcab_pkg.ggxxxcab c USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
-            LEFT JOIN braretec_ne029_pkg.documentos d USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
-            LEFT JOIN ggclipr_pkg.ggclipr k ON (k.empgrupo_cod, k.tip_vc, k.cod) = (l.empgrupo_cod, l.tip_vc, c.ggclipr_cod)
-            LEFT JOIN braretec_ne029_pkg.observaciones o ON (o.empgrupo_cod, o.gaart_cod, o.ggobstip_cod, o.idiomas_cod)
-                                                           = (l.empgrupo_cod, l.gaart_cod, p_ggobstip_cod, p_idiomas_cod)
-            WHERE l.tipo_docum = 'OFE'
-              AND (p_empgrupo_cod IS NULL OR l.empgrupo_cod = p_empgrupo_cod)
-              AND (p_emp_cod IS NULL OR l.emp_cod = p_emp_cod)
-              AND (p_tip_vc IS NULL OR l.tip_vc = p_tip_vc)
-              AND (p_ggofetip_cod IS NULL OR l.ggxxxtip_cod = p_ggofetip_cod)
-              AND (p_n_ofe IS NULL OR l.n_docum = p_n_ofe)
-              AND (p_ggclipr_cod IS NULL OR c.ggclipr_cod = p_ggclipr_cod)
-              AND (p_gvagente_cod IS NULL OR k.gvagente_cod = p_gvagente_cod)
-              AND (p_gaart_cod IS NULL OR l.gaart_cod = p_gaart_cod)
-              AND (p_descrip IS NULL OR l.descrip ILIKE '%' || p_descrip || '%' OR o.texto ILIKE '%' || p_descrip || '%')
-              AND (p_f_ini IS NULL OR c.f_docum >= p_f_ini)
-              AND (p_f_fin IS NULL OR c.f_docum <= p_f_fin)
-              AND (p_series_si IS NULL OR l.ggxxxtip_cod = ANY (string_to_array(replace(p_series_si, ' ', ''), ',')))
-              AND (p_series_no IS NULL OR l.ggxxxtip_cod <> ALL (string_to_array(replace(p_series_no, ' ', ''), ',')))
-              AND (p_filtro_agentes IS NULL OR k.gvagente_cod::text = ANY (string_to_array(replace(p_filtro_agentes, ' ', ''), ',')))
-              AND (coalesce(p_solo_art_catalogo_sn, 'N') <> 'S' OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.articulos a
-                              WHERE a.empgrupo_cod = l.empgrupo_cod AND a.cod = l.gaart_cod))) q
+        SELECT * FROM braretec_ne029_pkg.filtra_lineas('OFE', p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggofetip_cod, p_n_ofe,
+                          p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin,
+                          NULL, NULL, NULL, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn)
+            AS q(empgrupo_cod, emp_cod, tip_vc, ggofetip_cod, n_ofe, su_ref_ofe, f_ofe, ggclipr_cod, nombre, n_lin, gaart_cod,
+                 descrip, c_uni1, pr_precio, dto_medio, i_netoext, monedas_cod)
         ORDER BY CASE WHEN upper(p_dirorden) = 'DESC' THEN to_jsonb(q) -> v_orden END DESC, to_jsonb(q) -> v_orden,
                  q.ggofetip_cod, q.n_ofe, q.n_lin
         OFFSET (coalesce(p_numpagina, 1) - 1) * p_lonpagina LIMIT p_lonpagina;
@@ -388,28 +302,9 @@ CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasofe_filtro_sum(p_empgru
     OUT p_dto_medio_tot numeric, OUT p_i_netoext_tot numeric) AS $$
     SELECT sum(l.c_uni1), round(sum(l.c_uni1 * l.pr_precio) / nullif(sum(l.c_uni1), 0), 4),
            round(sum(l.c_uni1 * l.pr_precio * l.dto_medio) / nullif(sum(l.c_uni1 * l.pr_precio), 0), 2), sum(l.i_netoext)
-    FROM braretec_ggxxxlin_pkg.ggxxxlin l
-    JOIN braretec_ggxxxcab_pkg.ggxxxcab c USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
-    LEFT JOIN ggclipr_pkg.ggclipr k ON (k.empgrupo_cod, k.tip_vc, k.cod) = (l.empgrupo_cod, l.tip_vc, c.ggclipr_cod)
-    LEFT JOIN braretec_ne029_pkg.observaciones o ON (o.empgrupo_cod, o.gaart_cod, o.ggobstip_cod, o.idiomas_cod)
-                                                   = (l.empgrupo_cod, l.gaart_cod, p_ggobstip_cod, p_idiomas_cod)
-    WHERE l.tipo_docum = 'OFE'
-      AND (p_empgrupo_cod IS NULL OR l.empgrupo_cod = p_empgrupo_cod)
-      AND (p_emp_cod IS NULL OR l.emp_cod = p_emp_cod)
-      AND (p_tip_vc IS NULL OR l.tip_vc = p_tip_vc)
-      AND (p_ggofetip_cod IS NULL OR l.ggxxxtip_cod = p_ggofetip_cod)
-      AND (p_n_ofe IS NULL OR l.n_docum = p_n_ofe)
-      AND (p_ggclipr_cod IS NULL OR c.ggclipr_cod = p_ggclipr_cod)
-      AND (p_gvagente_cod IS NULL OR k.gvagente_cod = p_gvagente_cod)
-      AND (p_gaart_cod IS NULL OR l.gaart_cod = p_gaart_cod)
-      AND (p_descrip IS NULL OR l.descrip ILIKE '%' || p_descrip || '%' OR o.texto ILIKE '%' || p_descrip || '%')
-      AND (p_f_ini IS NULL OR c.f_docum >= p_f_ini)
-      AND (p_f_fin IS NULL OR c.f_docum <= p_f_fin)
-      AND (p_series_si IS NULL OR l.ggxxxtip_cod = ANY (string_to_array(replace(p_series_si, ' ', ''), ',')))
-      AND (p_series_no IS NULL OR l.ggxxxtip_cod <> ALL (string_to_array(replace(p_series_no, ' ', ''), ',')))
-      AND (p_filtro_agentes IS NULL OR k.gvagente_cod::text = ANY (string_to_array(replace(p_filtro_agentes, ' ', ''), ',')))
-      AND (coalesce(p_solo_art_catalogo_sn, 'N') <> 'S' OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.articulos a
-                      WHERE a.empgrupo_cod = l.empgrupo_cod AND a.cod = l.gaart_cod));
+    FROM braretec_ne029_pkg.filtra_lineas('OFE', p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggofetip_cod, p_n_ofe, p_ggclipr_cod,
+        p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, NULL, NULL, NULL, p_series_si,
+        p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn) l;
 $$ LANGUAGE sql;
 
 -- Number of offer lines that pass DAME_LINEASOFE_FILTRO's filter.
@@ -418,28 +313,9 @@ CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasofe_numfilas(p_empgrupo
     p_idiomas_cod text, p_ggobstip_cod text, p_f_ini timestamp, p_f_fin timestamp, p_series_si text, p_series_no text,
     p_filtro_agentes text, p_solo_art_catalogo_sn text) RETURNS numeric AS $$
     SELECT count(*)
-    FROM braretec_ggxxxlin_pkg.ggxxxlin l
-    JOIN braretec_ggxxxcab_pkg.ggxxxcab c USING (empgrupo_cod, emp_cod, tip_vc, tipo_docum, ggxxxtip_cod, n_docum)
-    LEFT JOIN ggclipr_pkg.ggclipr k ON (k.empgrupo_cod, k.tip_vc, k.cod) = (l.empgrupo_cod, l.tip_vc, c.ggclipr_cod)
-    LEFT JOIN braretec_ne029_pkg.observaciones o ON (o.empgrupo_cod, o.gaart_cod, o.ggobstip_cod, o.idiomas_cod)
-                                                   = (l.empgrupo_cod, l.gaart_cod, p_ggobstip_cod, p_idiomas_cod)
-    WHERE l.tipo_docum = 'OFE'
-      AND (p_empgrupo_cod IS NULL OR l.empgrupo_cod = p_empgrupo_cod)
-      AND (p_emp_cod IS NULL OR l.emp_cod = p_emp_cod)
-      AND (p_tip_vc IS NULL OR l.tip_vc = p_tip_vc)
-      AND (p_ggofetip_cod IS NULL OR l.ggxxxtip_cod = p_ggofetip_cod)
-      AND (p_n_ofe IS NULL OR l.n_docum = p_n_ofe)
-      AND (p_ggclipr_cod IS NULL OR c.ggclipr_cod = p_ggclipr_cod)
-      AND (p_gvagente_cod IS NULL OR k.gvagente_cod = p_gvagente_cod)
-      AND (p_gaart_cod IS NULL OR l.gaart_cod = p_gaart_cod)
-      AND (p_descrip IS NULL OR l.descrip ILIKE '%' || p_descrip || '%' OR o.texto ILIKE '%' || p_descrip || '%')
-      AND (p_f_ini IS NULL OR c.f_docum >= p_f_ini)
-      AND (p_f_fin IS NULL OR c.f_docum <= p_f_fin)
-      AND (p_series_si IS NULL OR l.ggxxxtip_cod = ANY (string_to_array(replace(p_series_si, ' ', ''), ',')))
-      AND (p_series_no IS NULL OR l.ggxxxtip_cod <> ALL (string_to_array(replace(p_series_no, ' ', ''), ',')))
-      AND (p_filtro_agentes IS NULL OR k.gvagente_cod::text = ANY (string_to_array(replace(p_filtro_agentes, ' ', ''), ',')))
-      AND (coalesce(p_solo_art_catalogo_sn, 'N') <> 'S' OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.articulos a
-                      WHERE a.empgrupo_cod = l.empgrupo_cod AND a.cod = l.gaart_cod));
+    FROM braretec_ne029_pkg.filtra_lineas('OFE', p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggofetip_cod, p_n_ofe, p_ggclipr_cod,
+        p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, NULL, NULL, NULL, p_series_si,
+        p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
 $$ LANGUAGE sql;
 
 -- Copy of the prices (BRARETEC_NE053_PKG's) of the client p_ggclipr_cod to the client p_ggclipr_des: each price of the
@@ -470,72 +346,29 @@ BEGIN
         ORDER BY q.gaart_cod, q.f_desde, q.desde_ori;
 END $$ LANGUAGE plpgsql;
 
--- Order lines that pass DAME_LINEASPED_NUMFILAS's filter, with the client's name (GGCLIPR_PKG), the line's quantity,
--- price, discount and net amount (BRARETEC_GGXXXLIN_PKG's PED line), the order's currency (BRARETEC_GGXXXCAB_PKG's
--- header; the client's when none) and the client's reference (documentos). Ordered by the column p_orden p_dirorden
--- (ASC or DESC; any other column or direction is an error), then by order and line; page p_numpagina (from 1) of
--- p_lonpagina rows (all when NULL).
-CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasped_filtro(p_empgrupo_cod text, p_emp_cod text, p_tip_vc text,
-    p_ggpedtip_cod text, p_n_pedido numeric, p_ggclipr_cod numeric, p_gvagente_cod numeric, p_gaart_cod text, p_descrip text,
-    p_idiomas_cod text, p_ggobstip_cod text, p_f_ini timestamp, p_f_fin timestamp, p_orden text, p_dirorden text,
-    p_lonpagina numeric, p_numpagina numeric, p_series_si text, p_series_no text, p_filtro_agentes text,
-    p_solo_art_catalogo_sn text, OUT p_cursor refcursor) AS $$
-DECLARE
-    v_orden text := lower(p_orden);
-BEGIN
-    IF v_orden <> ALL (ARRAY['empgrupo_cod', 'emp_cod', 'tip_vc', 'ggpedtip_cod', 'n_pedido', 'su_ref_ped', 'f_ped', 'ggclipr_cod',
-                             'nombre', 'n_lin', 'gaart_cod', 'descrip', 'c_uni1', 'pr_precio', 'dto_medio', 'i_netoext', 'monedas_cod'])
-       OR upper(coalesce(p_dirorden, 'ASC')) NOT IN ('ASC', 'DESC') THEN
-        RAISE EXCEPTION 'ORA-20001: Orden no válido: % %', p_orden, p_dirorden;
-    END IF;
-    OPEN p_cursor FOR
-        SELECT * FROM (
-            SELECT l.empgrupo_cod, l.emp_cod, l.tip_vc, l.ggpedtip_cod, l.n_pedido, d.su_ref AS su_ref_ped, l.f_ped, l.ggclipr_cod,
-                   k.nombre, l.n_lin, l.gaart_cod, coalesce(o.texto, l.descrip) AS descrip, x.c_uni1, x.pr_precio, x.dto_medio,
-                   x.i_netoext, coalesce(c.monedas_cod, k.monedas_cod) AS monedas_cod
-            FROM braretec_ne029_pkg.lineasped l
-            LEFT JOIN braretec_ggxxxlin_pkg.ggxxxlin x ON (x.empgrupo_cod, x.emp_cod, x.tip_vc, x.tipo_docum, x.ggxxxtip_cod, x.n_docum, x.n_lin)
-                                                        = (l.empgrupo_cod, l.emp_cod, l.tip_vc, 'PED', l.ggpedtip_cod, l.n_pedido, l.n_lin)
-            LEFT JOIN braretec_ggxxxcab_pkg.ggxxxcab c ON (c.empgrupo_cod, c.emp_cod, c.tip_vc, c.tipo_docum, c.ggxxxtip_cod, c.n_docum)
-                                                        = (l.empgrupo_cod, l.emp_cod, l.tip_vc, 'PED', l.ggpedtip_cod, l.n_pedido)
-            LEFT JOIN braretec_ne029_pkg.documentos d ON (d.empgrupo_cod, d.emp_cod, d.tip_vc, d.tipo_docum, d.ggxxxtip_cod, d.n_docum)
-                                                       = (l.empgrupo_cod, l.emp_cod, l.tip_vc, 'PED', l.ggpedtip_cod, l.n_pedido)
-            LEFT JOIN ggclipr_pkg.ggclipr k ON (k.empgrupo_cod, k.tip_vc, k.cod) = (l.empgrupo_cod, l.tip_vc, l.ggclipr_cod)
-            LEFT JOIN braretec_ne029_pkg.observaciones o ON (o.empgrupo_cod, o.gaart_cod, o.ggobstip_cod, o.idiomas_cod)
-                                                           = (l.empgrupo_cod, l.gaart_cod, p_ggobstip_cod, p_idiomas_cod)
-            WHERE (p_empgrupo_cod IS NULL OR l.empgrupo_cod = p_empgrupo_cod)
-              AND (p_emp_cod IS NULL OR l.emp_cod = p_emp_cod)
-              AND (p_tip_vc IS NULL OR l.tip_vc = p_tip_vc)
-              AND (p_ggpedtip_cod IS NULL OR l.ggpedtip_cod = p_ggpedtip_cod)
-              AND (p_n_pedido IS NULL OR l.n_pedido = p_n_pedido)
-              AND (p_ggclipr_cod IS NULL OR l.ggclipr_cod = p_ggclipr_cod)
-              AND (p_gvagente_cod IS NULL OR l.gvagente_cod = p_gvagente_cod)
-              AND (p_gaart_cod IS NULL OR l.gaart_cod = p_gaart_cod)
-              AND (p_descrip IS NULL OR l.descrip ILIKE '%' || p_descrip || '%' OR o.texto ILIKE '%' || p_descrip || '%')
-              AND (p_f_ini IS NULL OR l.f_ped >= p_f_ini)
-              AND (p_f_fin IS NULL OR l.f_ped <= p_f_fin)
-              AND (p_series_si IS NULL OR l.ggpedtip_cod = ANY (string_to_array(replace(p_series_si, ' ', ''), ',')))
-              AND (p_series_no IS NULL OR l.ggpedtip_cod <> ALL (string_to_array(replace(p_series_no, ' ', ''), ',')))
-              AND (p_filtro_agentes IS NULL OR l.gvagente_cod::text = ANY (string_to_array(replace(p_filtro_agentes, ' ', ''), ',')))
-              AND (coalesce(p_solo_art_catalogo_sn, 'N') <> 'S' OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.articulos a
-                              WHERE a.empgrupo_cod = l.empgrupo_cod AND a.cod = l.gaart_cod))) q
-        ORDER BY CASE WHEN upper(p_dirorden) = 'DESC' THEN to_jsonb(q) -> v_orden END DESC, to_jsonb(q) -> v_orden,
-                 q.ggpedtip_cod, q.n_pedido, q.n_lin
-        OFFSET (coalesce(p_numpagina, 1) - 1) * p_lonpagina LIMIT p_lonpagina;
-END $$ LANGUAGE plpgsql;
-
--- Totals of the order lines that pass DAME_LINEASPED_NUMFILAS's filter (their values in BRARETEC_GGXXXLIN_PKG's PED
--- lines): the quantity, the mean price (by quantity), the mean discount (by gross amount) and the net amount.
-CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasped_filtro_sum(p_empgrupo_cod text, p_emp_cod text, p_tip_vc text,
+-- Order lines that pass the filter, as DAME_LINEASPED_* read them; NULL means any. p_series_si / p_series_no (series to
+-- keep / to leave out) and p_filtro_agentes are comma-separated lists; p_descrip also matches the description translated
+-- into p_idiomas_cod under p_ggobstip_cod; p_solo_art_catalogo_sn = 'S' keeps only the lines of catalogue articles. With
+-- the client's name (GGCLIPR_PKG), the line's quantity, price, discount and net amount (BRARETEC_GGXXXLIN_PKG's PED line),
+-- the order's currency (BRARETEC_GGXXXCAB_PKG's header; the client's when none) and the client's reference (documentos).
+CREATE OR REPLACE FUNCTION braretec_ne029_pkg.filtra_lineasped(p_empgrupo_cod text, p_emp_cod text, p_tip_vc text,
     p_ggpedtip_cod text, p_n_pedido numeric, p_ggclipr_cod numeric, p_gvagente_cod numeric, p_gaart_cod text, p_descrip text,
     p_idiomas_cod text, p_ggobstip_cod text, p_f_ini timestamp, p_f_fin timestamp, p_series_si text, p_series_no text,
-    p_filtro_agentes text, p_solo_art_catalogo_sn text, OUT p_c_uni1_tot numeric, OUT p_pr_precio_tot numeric,
-    OUT p_dto_medio_tot numeric, OUT p_i_netoext_tot numeric) AS $$
-    SELECT sum(x.c_uni1), round(sum(x.c_uni1 * x.pr_precio) / nullif(sum(x.c_uni1), 0), 4),
-           round(sum(x.c_uni1 * x.pr_precio * x.dto_medio) / nullif(sum(x.c_uni1 * x.pr_precio), 0), 2), sum(x.i_netoext)
+    p_filtro_agentes text, p_solo_art_catalogo_sn text)
+RETURNS TABLE (empgrupo_cod text, emp_cod text, tip_vc text, ggpedtip_cod text, n_pedido numeric, su_ref_ped text, f_ped timestamp,
+    ggclipr_cod numeric, nombre text, n_lin numeric, gaart_cod text, descrip text, c_uni1 numeric, pr_precio numeric,
+    dto_medio numeric, i_netoext numeric, monedas_cod text) AS $$
+    SELECT l.empgrupo_cod, l.emp_cod, l.tip_vc, l.ggpedtip_cod, l.n_pedido, d.su_ref, l.f_ped, l.ggclipr_cod, k.nombre, l.n_lin,
+           l.gaart_cod, coalesce(o.texto, l.descrip), x.c_uni1, x.pr_precio, x.dto_medio, x.i_netoext,
+           coalesce(c.monedas_cod, k.monedas_cod)
     FROM braretec_ne029_pkg.lineasped l
     LEFT JOIN braretec_ggxxxlin_pkg.ggxxxlin x ON (x.empgrupo_cod, x.emp_cod, x.tip_vc, x.tipo_docum, x.ggxxxtip_cod, x.n_docum, x.n_lin)
                                                 = (l.empgrupo_cod, l.emp_cod, l.tip_vc, 'PED', l.ggpedtip_cod, l.n_pedido, l.n_lin)
+    LEFT JOIN braretec_ggxxxcab_pkg.ggxxxcab c ON (c.empgrupo_cod, c.emp_cod, c.tip_vc, c.tipo_docum, c.ggxxxtip_cod, c.n_docum)
+                                                = (l.empgrupo_cod, l.emp_cod, l.tip_vc, 'PED', l.ggpedtip_cod, l.n_pedido)
+    LEFT JOIN braretec_ne029_pkg.documentos d ON (d.empgrupo_cod, d.emp_cod, d.tip_vc, d.tipo_docum, d.ggxxxtip_cod, d.n_docum)
+                                               = (l.empgrupo_cod, l.emp_cod, l.tip_vc, 'PED', l.ggpedtip_cod, l.n_pedido)
+    LEFT JOIN ggclipr_pkg.ggclipr k ON (k.empgrupo_cod, k.tip_vc, k.cod) = (l.empgrupo_cod, l.tip_vc, l.ggclipr_cod)
     LEFT JOIN braretec_ne029_pkg.observaciones o ON (o.empgrupo_cod, o.gaart_cod, o.ggobstip_cod, o.idiomas_cod)
                                                    = (l.empgrupo_cod, l.gaart_cod, p_ggobstip_cod, p_idiomas_cod)
     WHERE (p_empgrupo_cod IS NULL OR l.empgrupo_cod = p_empgrupo_cod)
@@ -554,6 +387,56 @@ CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasped_filtro_sum(p_empgru
       AND (p_filtro_agentes IS NULL OR l.gvagente_cod::text = ANY (string_to_array(replace(p_filtro_agentes, ' ', ''), ',')))
       AND (coalesce(p_solo_art_catalogo_sn, 'N') <> 'S' OR EXISTS (SELECT 1 FROM braretec_ne029_pkg.articulos a
                       WHERE a.empgrupo_cod = l.empgrupo_cod AND a.cod = l.gaart_cod));
+$$ LANGUAGE sql;
+
+-- Order lines of filtra_lineasped. Ordered by the column p_orden p_dirorden (ASC or DESC; any other column or direction
+-- is an error), then by order and line; page p_numpagina (from 1) of p_lonpagina rows (all when NULL).
+CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasped_filtro(p_empgrupo_cod text, p_emp_cod text, p_tip_vc text,
+    p_ggpedtip_cod text, p_n_pedido numeric, p_ggclipr_cod numeric, p_gvagente_cod numeric, p_gaart_cod text, p_descrip text,
+    p_idiomas_cod text, p_ggobstip_cod text, p_f_ini timestamp, p_f_fin timestamp, p_orden text, p_dirorden text,
+    p_lonpagina numeric, p_numpagina numeric, p_series_si text, p_series_no text, p_filtro_agentes text,
+    p_solo_art_catalogo_sn text, OUT p_cursor refcursor) AS $$
+DECLARE
+    v_orden text := lower(p_orden);
+BEGIN
+    IF v_orden <> ALL (ARRAY['empgrupo_cod', 'emp_cod', 'tip_vc', 'ggpedtip_cod', 'n_pedido', 'su_ref_ped', 'f_ped', 'ggclipr_cod',
+                             'nombre', 'n_lin', 'gaart_cod', 'descrip', 'c_uni1', 'pr_precio', 'dto_medio', 'i_netoext', 'monedas_cod'])
+       OR upper(coalesce(p_dirorden, 'ASC')) NOT IN ('ASC', 'DESC') THEN
+        RAISE EXCEPTION 'ORA-20001: Orden no válido: % %', p_orden, p_dirorden;
+    END IF;
+    OPEN p_cursor FOR
+        SELECT * FROM braretec_ne029_pkg.filtra_lineasped(p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggpedtip_cod, p_n_pedido,
+                          p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin,
+                          p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn) q
+        ORDER BY CASE WHEN upper(p_dirorden) = 'DESC' THEN to_jsonb(q) -> v_orden END DESC, to_jsonb(q) -> v_orden,
+                 q.ggpedtip_cod, q.n_pedido, q.n_lin
+        OFFSET (coalesce(p_numpagina, 1) - 1) * p_lonpagina LIMIT p_lonpagina;
+END $$ LANGUAGE plpgsql;
+
+-- Totals of the order lines that pass DAME_LINEASPED_FILTRO's filter (their values in BRARETEC_GGXXXLIN_PKG's PED
+-- lines): the quantity, the mean price (by quantity), the mean discount (by gross amount) and the net amount.
+CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasped_filtro_sum(p_empgrupo_cod text, p_emp_cod text, p_tip_vc text,
+    p_ggpedtip_cod text, p_n_pedido numeric, p_ggclipr_cod numeric, p_gvagente_cod numeric, p_gaart_cod text, p_descrip text,
+    p_idiomas_cod text, p_ggobstip_cod text, p_f_ini timestamp, p_f_fin timestamp, p_series_si text, p_series_no text,
+    p_filtro_agentes text, p_solo_art_catalogo_sn text, OUT p_c_uni1_tot numeric, OUT p_pr_precio_tot numeric,
+    OUT p_dto_medio_tot numeric, OUT p_i_netoext_tot numeric) AS $$
+    SELECT sum(l.c_uni1), round(sum(l.c_uni1 * l.pr_precio) / nullif(sum(l.c_uni1), 0), 4),
+           round(sum(l.c_uni1 * l.pr_precio * l.dto_medio) / nullif(sum(l.c_uni1 * l.pr_precio), 0), 2), sum(l.i_netoext)
+    FROM braretec_ne029_pkg.filtra_lineasped(p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggpedtip_cod, p_n_pedido, p_ggclipr_cod,
+        p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_series_si, p_series_no,
+        p_filtro_agentes, p_solo_art_catalogo_sn) l;
+$$ LANGUAGE sql;
+
+-- Number of order lines that pass DAME_LINEASPED_FILTRO's filter.
+CREATE OR REPLACE FUNCTION braretec_ne029_pkg.dame_lineasped_numfilas(p_empgrupo_cod text, p_emp_cod text,
+    p_tip_vc text, p_ggpedtip_cod text, p_n_pedido numeric, p_ggclipr_cod numeric, p_gvagente_cod numeric,
+    p_gaart_cod text, p_descrip text, p_idiomas_cod text, p_ggobstip_cod text, p_f_ini timestamp,
+    p_f_fin timestamp, p_series_si text, p_series_no text, p_filtro_agentes text, p_solo_art_catalogo_sn text)
+RETURNS numeric AS $$
+    SELECT count(*)
+    FROM braretec_ne029_pkg.filtra_lineasped(p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggpedtip_cod, p_n_pedido, p_ggclipr_cod,
+        p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_series_si, p_series_no,
+        p_filtro_agentes, p_solo_art_catalogo_sn);
 $$ LANGUAGE sql;
 
 -- Series of the kinds of document in p_ggtipdoc (comma-separated: OFE, PED, ALB...; any when NULL) of the group and side
