@@ -1,10 +1,11 @@
 -- Oracle stand-in of the package BRARETEC_NE029_PKG (the portal's filtered look-ups): articles and order lines.
 CREATE SCHEMA IF NOT EXISTS braretec_ne029_pkg;
 
--- Articles of a company group; tip_vc says on which side they are traded: 'V' sales, 'C' purchases, 'VC' both.
+-- Articles of a company group; tip_vc says on which side they are traded: 'V' sales, 'C' purchases, 'VC' both;
+-- publico_sn whether they are public (open to every client) or kept for some clients only.
 DROP TABLE IF EXISTS braretec_ne029_pkg.articulos;
 CREATE TABLE braretec_ne029_pkg.articulos (
-    empgrupo_cod text, cod text, descrip text, tip_vc text,
+    empgrupo_cod text, cod text, descrip text, tip_vc text, publico_sn text,
     PRIMARY KEY (empgrupo_cod, cod));
 
 -- Observations of an article by type and language: the descriptions translated.

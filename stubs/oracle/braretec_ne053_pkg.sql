@@ -1,10 +1,11 @@
 -- Oracle stand-in of the package BRARETEC_NE053_PKG (upkeep of the clients' article prices by the sales agents).
 CREATE SCHEMA IF NOT EXISTS braretec_ne053_pkg;
 
--- Sales agents and whether they may change prices.
+-- Sales agents and whether they may change prices; BRARETEC_NE098_PKG reads whether they may change discounts,
+-- and whom (e-mails, ';'-separated) to notify when they do.
 DROP TABLE IF EXISTS braretec_ne053_pkg.gvagente;
 CREATE TABLE braretec_ne053_pkg.gvagente (empgrupo_cod text, gvagente_cod numeric, nombre text, modifica_precios_sn text,
-    PRIMARY KEY (empgrupo_cod, gvagente_cod));
+    modifica_dtos_sn text, destin_notif text, PRIMARY KEY (empgrupo_cod, gvagente_cod));
 
 -- Prices of an article for a client, from a date and from a quantity (desde).
 DROP TABLE IF EXISTS braretec_ne053_pkg.precios;
@@ -43,11 +44,6 @@ BEGIN
         p_mensaje_info := format('Precio %s del artículo %s dado de alta para el cliente %s', p_precio, p_gaart_cod, p_ggclipr_cod);
     END IF;
 END $$ LANGUAGE plpgsql;
-
--- Articles and whether they are public (open to every client) or kept for some clients only.
-DROP TABLE IF EXISTS braretec_ne053_pkg.gaart;
-CREATE TABLE braretec_ne053_pkg.gaart (empgrupo_cod text, gaart_cod text, publico_sn text,
-    PRIMARY KEY (empgrupo_cod, gaart_cod));
 
 -- E-mail addresses to notify of each agent's price changes.
 DROP TABLE IF EXISTS braretec_ne053_pkg.destinatarios;
@@ -121,8 +117,8 @@ END $$ LANGUAGE plpgsql;
 CREATE OR REPLACE FUNCTION braretec_ne053_pkg.gaart_hacer_publico(p_empgrupo_cod text, p_gaart_cod text,
     OUT p_mensaje_error text) AS $$
 BEGIN
-    UPDATE braretec_ne053_pkg.gaart a SET publico_sn = 'S'
-     WHERE a.empgrupo_cod = p_empgrupo_cod AND a.gaart_cod = p_gaart_cod;
+    UPDATE braretec_ne029_pkg.articulos a SET publico_sn = 'S'
+     WHERE a.empgrupo_cod = p_empgrupo_cod AND a.cod = p_gaart_cod;
     IF NOT FOUND THEN
         p_mensaje_error := format('No existe el artículo %s', p_gaart_cod);
     END IF;

@@ -30,18 +30,13 @@ BEGIN
     END IF;
 END $$ LANGUAGE plpgsql;
 
--- Sales agents: whether they may change discounts, and whom (e-mails, ';'-separated) to notify when they do.
-DROP TABLE IF EXISTS braretec_ne098_pkg.gvagente;
-CREATE TABLE braretec_ne098_pkg.gvagente (empgrupo_cod text, gvagente_cod numeric, modifica_dtos_sn text, destin_notif text,
-    PRIMARY KEY (empgrupo_cod, gvagente_cod));
-
 -- Whom to notify when the agent changes discounts (NULL, said in p_mensaje_info, when nobody); an unknown agent is
 -- reported in p_mensaje_error.
 CREATE OR REPLACE FUNCTION braretec_ne098_pkg.dame_destin_notif_mod_dto(p_empgrupo_cod text, p_gvagente_cod numeric,
     OUT p_mensaje_info text, OUT p_mensaje_error text, OUT resultado text) AS $$
 BEGIN
     SELECT a.destin_notif INTO resultado
-      FROM braretec_ne098_pkg.gvagente a
+      FROM braretec_ne053_pkg.gvagente a
      WHERE a.empgrupo_cod = p_empgrupo_cod AND a.gvagente_cod = p_gvagente_cod;
     IF NOT FOUND THEN
         p_mensaje_error := format('No existe el agente %s', p_gvagente_cod);
@@ -55,7 +50,7 @@ CREATE OR REPLACE FUNCTION braretec_ne098_pkg.dime_si_modifica_dtos(p_empgrupo_c
     OUT p_mensaje_info text, OUT p_mensaje_error text, OUT resultado text) AS $$
 BEGIN
     SELECT coalesce(a.modifica_dtos_sn, 'N') INTO resultado
-      FROM braretec_ne098_pkg.gvagente a
+      FROM braretec_ne053_pkg.gvagente a
      WHERE a.empgrupo_cod = p_empgrupo_cod AND a.gvagente_cod = p_gvagente_cod;
     IF NOT FOUND THEN
         p_mensaje_error := format('No existe el agente %s', p_gvagente_cod);
