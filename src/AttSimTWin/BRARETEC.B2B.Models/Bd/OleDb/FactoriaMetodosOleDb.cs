@@ -655,6 +655,7 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 			ParametroTransaccion v_transaccion = new ParametroTransaccion();
 			var v_parametros = p_parametros.Skip(1).Select(p_parametro => new { Parametro = Expresion.Parametro(p_parametro), ParametroBd = new Variable(typeof(IDataParameter)), Descriptor = ObtenerDescriptor(p_tipos, p_parametro.ParameterType) }).ToArray();
 			var v_parametrosDeSalida = v_parametros.Where(p_parametro => p_parametro.Parametro.DeSalida || p_parametro.Parametro.DeEntradaSalida).ToArray();
+			var v_parametrosDeEntrada = v_parametros.Where(p_parametro => p_parametro.Parametro.DeEntrada || p_parametro.Parametro.DeEntradaSalida).ToList();
 			Variable v_resultado = null;
 			IDescriptorTipo v_descriptorResultado = null;
 			Variable v_parametroResultado = null;
@@ -676,8 +677,8 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 						v_parametros.Any(),
 						() => Sentencia.Llamada(nameof(Trace.WriteLine), typeof(Trace), Expresion.Llamada(nameof(String.Format), typeof(String),
 							Expresion.Propiedad(nameof(CultureInfo.InvariantCulture), typeof(CultureInfo)),
-							Expresion.Texto(String.Format(">>> {0}({1})", p_nombreFuncion, v_parametros.Select((p_parametro, p_indice) => p_parametro.Parametro.DeSalida || p_parametro.Parametro.DeEntradaSalida ? p_parametro.Parametro.Nombre + (p_parametro.Parametro.DeEntradaSalida ? ":=" + String.Format(p_parametro.Descriptor.FormatoLiteral, "{" + p_indice + "}") : "") : String.Format(p_parametro.Descriptor.FormatoLiteral, "{" + p_indice + "}")).Aggregate((a, b) => a + ", " + b))),
-							Expresion.Array<object>(v_parametros.Where(p_parametro => p_parametro.Parametro.DeEntrada || p_parametro.Parametro.DeEntradaSalida).Select(p_parametro => p_parametro.Descriptor.ComoValorBd(p_parametro.Parametro)).ToArray())
+							Expresion.Texto(String.Format(">>> {0}({1})", p_nombreFuncion, v_parametros.Select(p_parametro => p_parametro.Parametro.DeSalida || p_parametro.Parametro.DeEntradaSalida ? p_parametro.Parametro.Nombre + (p_parametro.Parametro.DeEntradaSalida ? ":=" + String.Format(p_parametro.Descriptor.FormatoLiteral, "{" + v_parametrosDeEntrada.IndexOf(p_parametro) + "}") : "") : String.Format(p_parametro.Descriptor.FormatoLiteral, "{" + v_parametrosDeEntrada.IndexOf(p_parametro) + "}")).Aggregate((a, b) => a + ", " + b))),
+							Expresion.Array<object>(v_parametrosDeEntrada.Select(p_parametro => p_parametro.Descriptor.ComoValorBd(p_parametro.Parametro)).ToArray())
 						))
 					),
 					!v_parametros.Any(),
