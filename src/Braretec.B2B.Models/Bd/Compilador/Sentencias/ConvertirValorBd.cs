@@ -29,10 +29,10 @@ namespace BRARETEC.B2B.Models.Bd.Sentencias
             p_codigo.Emit( OpCodes.Brfalse_S, etqValorNoEsNulo );
             p_codigo.Emit( OpCodes.Pop );
 
-            LocalBuilder variableT = p_codigo.DeclareLocal( typeof(T) );
+            LocalBuilder variableT = p_codigo.DeclareLocal( typeof(Nullable<T>) );
 
             p_codigo.Emit( OpCodes.Ldloca, variableT );
-            p_codigo.Emit( OpCodes.Initobj, typeof(T) );
+            p_codigo.Emit( OpCodes.Initobj, typeof(Nullable<T>) );
             p_codigo.Emit( OpCodes.Ldloc, variableT );
 
             p_codigo.Emit( OpCodes.Br_S, etqFinalSi );
@@ -40,8 +40,8 @@ namespace BRARETEC.B2B.Models.Bd.Sentencias
 
 
             p_codigo.Emit( OpCodes.Call, metodo );
-            p_codigo.MarkLabel( etqFinalSi );
             p_codigo.Emit( OpCodes.Newobj, typeof(Nullable<T>).GetConstructor( new Type[] {typeof(T)} ) );
+            p_codigo.MarkLabel( etqFinalSi );
         }
     }
 }
