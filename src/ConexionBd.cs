@@ -17,7 +17,7 @@ namespace BRARETEC.B2B.Models
         /// </summary>
         /// <param name="p_usuario">Usuario de la base de datos</param>
         /// <param name="p_password">Contraseña del usuario</param>
-        /// <param name="p_bd">Nombre de la instancia a la que conectar, según el fichero "tnsname.ora"</param>
+        /// <param name="p_bd">Nombre de la instancia a la que conectar, según el fichero "tnsnames.ora"</param>
         /// <param name="p_error">Función que será llamada en caso de error</param>
         /// <returns>Una conexión abierta con la base de datos o NULL en caso de error</returns>
         public static IDbConnection Conectar(string p_usuario, string p_password, string p_bd, Action<string> p_error = null)
@@ -52,7 +52,7 @@ namespace BRARETEC.B2B.Models
         /// </summary>
         /// <param name="p_usuario">Usuario de la base de datos</param>
         /// <param name="p_password">Contraseña del usuario</param>
-        /// <param name="p_bd">Nombre de la instancia a la que conectar, según el fichero "tnsname.ora"</param>
+        /// <param name="p_bd">Nombre de la instancia a la que conectar, según el fichero "tnsnames.ora"</param>
         /// <param name="p_error">Función que será llamada en caso de error antes de salir al sistema operativo</param>
         /// <returns>Una conexión abierta con la base de datos</returns>
         public static IDbConnection ConectarOSalir(string p_usuario, string p_password, string p_bd, Action<string> p_error = null)

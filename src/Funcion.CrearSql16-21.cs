@@ -20,8 +20,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16);
-                    var d = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
-                    var v_resultado = d(p_transaccion, v_sql).Select(p => p.DataRecord);
+                    var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -32,9 +31,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16);
-                    var d = (_Func<IDbTransaction, string, TResultado>)v_delegado;
-
-                    return d(p_transaccion, v_sql);
+                    return ((_Func<IDbTransaction, string, TResultado>)v_delegado)(p_transaccion, v_sql);
                 };
             }
         }
@@ -50,8 +47,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17);
-                    var d = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
-                    var v_resultado = d(p_transaccion, v_sql).Select(p => p.DataRecord);
+                    var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -62,9 +58,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17);
-                    var d = (_Func<IDbTransaction, string, TResultado>)v_delegado;
-
-                    return d(p_transaccion, v_sql);
+                    return ((_Func<IDbTransaction, string, TResultado>)v_delegado)(p_transaccion, v_sql);
                 };
             }
         }
@@ -80,8 +74,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18);
-                    var d = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
-                    var v_resultado = d(p_transaccion, v_sql).Select(p => p.DataRecord);
+                    var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -92,9 +85,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18);
-                    var d = (_Func<IDbTransaction, string, TResultado>)v_delegado;
-
-                    return d(p_transaccion, v_sql);
+                    return ((_Func<IDbTransaction, string, TResultado>)v_delegado)(p_transaccion, v_sql);
                 };
             }
         }
@@ -110,8 +101,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
-                    var d = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
-                    var v_resultado = d(p_transaccion, v_sql).Select(p => p.DataRecord);
+                    var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -122,9 +112,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
-                    var d = (_Func<IDbTransaction, string, TResultado>)v_delegado;
-
-                    return d(p_transaccion, v_sql);
+                    return ((_Func<IDbTransaction, string, TResultado>)v_delegado)(p_transaccion, v_sql);
                 };
             }
         }
@@ -140,8 +128,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
-                    var d = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
-                    var v_resultado = d(p_transaccion, v_sql).Select(p => p.DataRecord);
+                    var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -152,9 +139,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
-                    var d = (_Func<IDbTransaction, string, TResultado>)v_delegado;
-
-                    return d(p_transaccion, v_sql);
+                    return ((_Func<IDbTransaction, string, TResultado>)v_delegado)(p_transaccion, v_sql);
                 };
             }
         }
@@ -170,8 +155,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
-                    var d = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
-                    var v_resultado = d(p_transaccion, v_sql).Select(p => p.DataRecord);
+                    var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -182,9 +166,7 @@ namespace BRARETEC.B2B.Models
                 return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21) =>
                 {
                     var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
-                    var d = (_Func<IDbTransaction, string, TResultado>)v_delegado;
-
-                    return d(p_transaccion, v_sql);
+                    return ((_Func<IDbTransaction, string, TResultado>)v_delegado)(p_transaccion, v_sql);
                 };
             }
         }

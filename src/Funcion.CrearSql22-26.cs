@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using BRARETEC.B2B.Models;
 
 namespace BRARETEC.B2B.Models
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -34,13 +33,9 @@ namespace BRARETEC.B2B.Models
                         // SQL por el recién obtenido.
                         string v_sqlParaEjecutar = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27);
 
-                        _Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>> v_delegadoTmp = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>) v_delegado;
+                        IEnumerable<IProxyDataRecord> v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>) v_delegado)(p_transaccion, v_sqlParaEjecutar);
 
-                        IEnumerable<IProxyDataRecord> v_resultado = v_delegadoTmp(p_transaccion, v_sqlParaEjecutar);
-
-                        IEnumerable<IDataRecord> v_resultadoTemporal = v_resultado.Select(p => p.DataRecord);
-
-                        return (TResultado) (object) v_resultadoTemporal;
+                        return (TResultado) (object) v_resultado.Select(p => p.DataRecord);
                     };
             }
 
@@ -53,9 +48,7 @@ namespace BRARETEC.B2B.Models
                     // por el recién obtenido.
                     string v_sqlParaEjecutar = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27);
 
-                    _Func<IDbTransaction, string, TResultado> v_delegadoTmp = (_Func<IDbTransaction, string, TResultado>) v_delegado;
-
-                    return v_delegadoTmp(p_transaccion, v_sqlParaEjecutar);
+                    return ((_Func<IDbTransaction, string, TResultado>) v_delegado)(p_transaccion, v_sqlParaEjecutar);
                 };
         }
 
@@ -86,13 +79,9 @@ namespace BRARETEC.B2B.Models
                         // SQL por el recién obtenido.
                         string v_sqlParaEjecutar = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28);
 
-                        _Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>> v_delegadoTmp = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>) v_delegado;
+                        IEnumerable<IProxyDataRecord> v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>) v_delegado)(p_transaccion, v_sqlParaEjecutar);
 
-                        IEnumerable<IProxyDataRecord> v_resultado = v_delegadoTmp(p_transaccion, v_sqlParaEjecutar);
-
-                        IEnumerable<IDataRecord> v_resultadoTemporal = v_resultado.Select(p => p.DataRecord);
-
-                        return (TResultado) (object) v_resultadoTemporal;
+                        return (TResultado) (object) v_resultado.Select(p => p.DataRecord);
                     };
             }
 
@@ -105,9 +94,7 @@ namespace BRARETEC.B2B.Models
                     // por el recién obtenido.
                     string v_sqlParaEjecutar = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28);
 
-                    _Func<IDbTransaction, string, TResultado> v_delegadoTmp = (_Func<IDbTransaction, string, TResultado>) v_delegado;
-
-                    return v_delegadoTmp(p_transaccion, v_sqlParaEjecutar);
+                    return ((_Func<IDbTransaction, string, TResultado>) v_delegado)(p_transaccion, v_sqlParaEjecutar);
                 };
         }
 
@@ -138,13 +125,9 @@ namespace BRARETEC.B2B.Models
                         // SQL por el recién obtenido.
                         string v_sqlParaEjecutar = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29);
 
-                        _Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>> v_delegadoTmp = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>) v_delegado;
+                        IEnumerable<IProxyDataRecord> v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>) v_delegado)(p_transaccion, v_sqlParaEjecutar);
 
-                        IEnumerable<IProxyDataRecord> v_resultado = v_delegadoTmp(p_transaccion, v_sqlParaEjecutar);
-
-                        IEnumerable<IDataRecord> v_resultadoTemporal = v_resultado.Select(p => p.DataRecord);
-
-                        return (TResultado) (object) v_resultadoTemporal;
+                        return (TResultado) (object) v_resultado.Select(p => p.DataRecord);
                     };
             }
 
@@ -157,9 +140,7 @@ namespace BRARETEC.B2B.Models
                     // por el recién obtenido.
                     string v_sqlParaEjecutar = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29);
 
-                    _Func<IDbTransaction, string, TResultado> v_delegadoTmp = (_Func<IDbTransaction, string, TResultado>) v_delegado;
-
-                    return v_delegadoTmp(p_transaccion, v_sqlParaEjecutar);
+                    return ((_Func<IDbTransaction, string, TResultado>) v_delegado)(p_transaccion, v_sqlParaEjecutar);
                 };
         }
 
@@ -190,13 +171,9 @@ namespace BRARETEC.B2B.Models
                         // SQL por el recién obtenido.
                         string v_sqlParaEjecutar = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30);
 
-                        _Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>> v_delegadoTmp = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>) v_delegado;
+                        IEnumerable<IProxyDataRecord> v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>) v_delegado)(p_transaccion, v_sqlParaEjecutar);
 
-                        IEnumerable<IProxyDataRecord> v_resultado = v_delegadoTmp(p_transaccion, v_sqlParaEjecutar);
-
-                        IEnumerable<IDataRecord> v_resultadoTemporal = v_resultado.Select(p => p.DataRecord);
-
-                        return (TResultado) (object) v_resultadoTemporal;
+                        return (TResultado) (object) v_resultado.Select(p => p.DataRecord);
                     };
             }
 
@@ -209,9 +186,7 @@ namespace BRARETEC.B2B.Models
                     // por el recién obtenido.
                     string v_sqlParaEjecutar = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30);
 
-                    _Func<IDbTransaction, string, TResultado> v_delegadoTmp = (_Func<IDbTransaction, string, TResultado>) v_delegado;
-
-                    return v_delegadoTmp(p_transaccion, v_sqlParaEjecutar);
+                    return ((_Func<IDbTransaction, string, TResultado>) v_delegado)(p_transaccion, v_sqlParaEjecutar);
                 };
         }
 
@@ -242,13 +217,9 @@ namespace BRARETEC.B2B.Models
                         // SQL por el recién obtenido.
                         string v_sqlParaEjecutar = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31);
 
-                        _Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>> v_delegadoTmp = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>) v_delegado;
+                        IEnumerable<IProxyDataRecord> v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>) v_delegado)(p_transaccion, v_sqlParaEjecutar);
 
-                        IEnumerable<IProxyDataRecord> v_resultado = v_delegadoTmp(p_transaccion, v_sqlParaEjecutar);
-
-                        IEnumerable<IDataRecord> v_resultadoTemporal = v_resultado.Select(p => p.DataRecord);
-
-                        return (TResultado) (object) v_resultadoTemporal;
+                        return (TResultado) (object) v_resultado.Select(p => p.DataRecord);
                     };
             }
 
@@ -261,9 +232,7 @@ namespace BRARETEC.B2B.Models
                     // por el recién obtenido.
                     string v_sqlParaEjecutar = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31);
 
-                    _Func<IDbTransaction, string, TResultado> v_delegadoTmp = (_Func<IDbTransaction, string, TResultado>) v_delegado;
-
-                    return v_delegadoTmp(p_transaccion, v_sqlParaEjecutar);
+                    return ((_Func<IDbTransaction, string, TResultado>) v_delegado)(p_transaccion, v_sqlParaEjecutar);
                 };
         }
     }

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Linq.Expressions;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace BRARETEC.B2B.Models
@@ -21,7 +19,7 @@ namespace BRARETEC.B2B.Models
 				{
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34, p_arg35, p_arg36, p_arg37, p_arg38, p_arg39, p_arg40, p_arg41, p_arg42, p_arg43);
 					var v_metodo = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
-					var v_resultado = (IEnumerable<IDataRecord>)v_metodo(p_transaccion, v_sql).Select(p => p.DataRecord);
+					var v_resultado = v_metodo(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado)v_resultado;
 				};
 			}
@@ -50,7 +48,7 @@ namespace BRARETEC.B2B.Models
 				{
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34, p_arg35, p_arg36, p_arg37, p_arg38, p_arg39, p_arg40, p_arg41, p_arg42, p_arg43, p_arg44);
 					var v_metodo = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
-					var v_resultado = (IEnumerable<IDataRecord>)v_metodo(p_transaccion, v_sql).Select(p => p.DataRecord);
+					var v_resultado = v_metodo(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado)v_resultado;
 				};
 			}
@@ -79,7 +77,7 @@ namespace BRARETEC.B2B.Models
 				{
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22, p_arg23, p_arg24, p_arg25, p_arg26, p_arg27, p_arg28, p_arg29, p_arg30, p_arg31, p_arg32, p_arg33, p_arg34, p_arg35, p_arg36, p_arg37, p_arg38, p_arg39, p_arg40, p_arg41, p_arg42, p_arg43, p_arg44, p_arg45);
 					var v_metodo = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado;
-					var v_resultado = (IEnumerable<IDataRecord>)v_metodo(p_transaccion, v_sql).Select(p => p.DataRecord);
+					var v_resultado = v_metodo(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado)v_resultado;
 				};
 			}

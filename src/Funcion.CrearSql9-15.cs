@@ -33,7 +33,7 @@ namespace BRARETEC.B2B.Models
 
             p_config = p_config ?? Config.Predeterminada;
 
-            var Delegado =
+            var v_metodo =
                 typeof(TResultado) == typeof(IEnumerable<IDataRecord>)
                 ? CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config)
                 : CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
@@ -42,17 +42,16 @@ namespace BRARETEC.B2B.Models
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9);
-                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_metodo;
                     var v_coleccion = v_delegado(p_transaccion, v_sql);
                     IEnumerable<System.Data.IDataRecord> v_resultado = v_coleccion.Select(p => p.DataRecord);
-                    var o = (TResultado)(object)v_resultado;
-                    return o;
+                    return (TResultado)(object)v_resultado;
                 };
             else
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9);
-                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)v_metodo;
                     return v_delegado(p_transaccion, v_sql);
                 };
         }
@@ -82,7 +81,7 @@ namespace BRARETEC.B2B.Models
 
             p_config = p_config ?? Config.Predeterminada;
 
-            var Delegado =
+            var v_metodo =
                 typeof(TResultado) == typeof(IEnumerable<IDataRecord>)
                 ? CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config)
                 : CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
@@ -91,17 +90,16 @@ namespace BRARETEC.B2B.Models
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10);
-                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_metodo;
                     var v_coleccion = v_delegado(p_transaccion, v_sql);
                     IEnumerable<System.Data.IDataRecord> v_resultado = v_coleccion.Select(p => p.DataRecord);
-                    var o = (TResultado)(object)v_resultado;
-                    return o;
+                    return (TResultado)(object)v_resultado;
                 };
             else
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10);
-                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)v_metodo;
                     return v_delegado(p_transaccion, v_sql);
                 };
         }
@@ -132,7 +130,7 @@ namespace BRARETEC.B2B.Models
 
             p_config = p_config ?? Config.Predeterminada;
 
-            var Delegado =
+            var v_metodo =
                 typeof(TResultado) == typeof(IEnumerable<IDataRecord>)
                 ? CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config)
                 : CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
@@ -141,17 +139,16 @@ namespace BRARETEC.B2B.Models
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10, TArg11 p_arg11)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11);
-                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_metodo;
                     var v_coleccion = v_delegado(p_transaccion, v_sql);
                     IEnumerable<System.Data.IDataRecord> v_resultado = v_coleccion.Select(p => p.DataRecord);
-                    var o = (TResultado)(object)v_resultado;
-                    return o;
+                    return (TResultado)(object)v_resultado;
                 };
             else
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10, TArg11 p_arg11)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11);
-                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)v_metodo;
                     return v_delegado(p_transaccion, v_sql);
                 };
         }
@@ -183,7 +180,7 @@ namespace BRARETEC.B2B.Models
 
             p_config = p_config ?? Config.Predeterminada;
 
-            var Delegado =
+            var v_metodo =
                 typeof(TResultado) == typeof(IEnumerable<IDataRecord>)
                 ? CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config)
                 : CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
@@ -192,17 +189,16 @@ namespace BRARETEC.B2B.Models
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10, TArg11 p_arg11, TArg12 p_arg12)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12);
-                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_metodo;
                     var v_coleccion = v_delegado(p_transaccion, v_sql);
                     IEnumerable<System.Data.IDataRecord> v_resultado = v_coleccion.Select(p => p.DataRecord);
-                    var o = (TResultado)(object)v_resultado;
-                    return o;
+                    return (TResultado)(object)v_resultado;
                 };
             else
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10, TArg11 p_arg11, TArg12 p_arg12)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12);
-                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)v_metodo;
                     return v_delegado(p_transaccion, v_sql);
                 };
         }
@@ -235,7 +231,7 @@ namespace BRARETEC.B2B.Models
 
             p_config = p_config ?? Config.Predeterminada;
 
-            var Delegado =
+            var v_metodo =
                 typeof(TResultado) == typeof(IEnumerable<IDataRecord>)
                 ? CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config)
                 : CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
@@ -244,17 +240,16 @@ namespace BRARETEC.B2B.Models
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10, TArg11 p_arg11, TArg12 p_arg12, TArg13 p_arg13)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13);
-                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_metodo;
                     var v_coleccion = v_delegado(p_transaccion, v_sql);
                     IEnumerable<System.Data.IDataRecord> v_resultado = v_coleccion.Select(p => p.DataRecord);
-                    var o = (TResultado)(object)v_resultado;
-                    return o;
+                    return (TResultado)(object)v_resultado;
                 };
             else
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10, TArg11 p_arg11, TArg12 p_arg12, TArg13 p_arg13)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13);
-                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)v_metodo;
                     return v_delegado(p_transaccion, v_sql);
                 };
         }
@@ -288,7 +283,7 @@ namespace BRARETEC.B2B.Models
 
             p_config = p_config ?? Config.Predeterminada;
 
-            var Delegado =
+            var v_metodo =
                 typeof(TResultado) == typeof(IEnumerable<IDataRecord>)
                 ? CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config)
                 : CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
@@ -297,17 +292,16 @@ namespace BRARETEC.B2B.Models
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10, TArg11 p_arg11, TArg12 p_arg12, TArg13 p_arg13, TArg14 p_arg14)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14);
-                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_metodo;
                     var v_coleccion = v_delegado(p_transaccion, v_sql);
                     IEnumerable<System.Data.IDataRecord> v_resultado = v_coleccion.Select(p => p.DataRecord);
-                    var o = (TResultado)(object)v_resultado;
-                    return o;
+                    return (TResultado)(object)v_resultado;
                 };
             else
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10, TArg11 p_arg11, TArg12 p_arg12, TArg13 p_arg13, TArg14 p_arg14)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14);
-                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)v_metodo;
                     return v_delegado(p_transaccion, v_sql);
                 };
         }
@@ -342,7 +336,7 @@ namespace BRARETEC.B2B.Models
 
             p_config = p_config ?? Config.Predeterminada;
 
-            var Delegado =
+            var v_metodo =
                 typeof(TResultado) == typeof(IEnumerable<IDataRecord>)
                 ? CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, typeof(_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>), p_config)
                 : CrearSql<TResultado>(p_conexion, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
@@ -351,17 +345,16 @@ namespace BRARETEC.B2B.Models
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10, TArg11 p_arg11, TArg12 p_arg12, TArg13 p_arg13, TArg14 p_arg14, TArg15 p_arg15)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15);
-                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_metodo;
                     var v_coleccion = v_delegado(p_transaccion, v_sql);
                     IEnumerable<System.Data.IDataRecord> v_resultado = v_coleccion.Select(p => p.DataRecord);
-                    var o = (TResultado)(object)v_resultado;
-                    return o;
+                    return (TResultado)(object)v_resultado;
                 };
             else
                 return delegate(IDbTransaction p_transaccion, TArg1 p_arg1, TArg2 p_arg2, TArg3 p_arg3, TArg4 p_arg4, TArg5 p_arg5, TArg6 p_arg6, TArg7 p_arg7, TArg8 p_arg8, TArg9 p_arg9, TArg10 p_arg10, TArg11 p_arg11, TArg12 p_arg12, TArg13 p_arg13, TArg14 p_arg14, TArg15 p_arg15)
                 {
                     String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15);
-                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)Delegado;
+                    var v_delegado = (_Func<IDbTransaction, string, TResultado>)v_metodo;
                     return v_delegado(p_transaccion, v_sql);
                 };
         }

@@ -211,7 +211,7 @@ namespace BRARETEC.B2B.Models
         /// <param name="p_conexion">Conexión a utilizar</param>
         /// <param name="p_config">Configuraciones</param>
         /// <returns>Función de acceso a datos o delegado correspondiente a un procedimiento/función en packages del tipo pasado como parámetro</returns>
-        /// <vesion>1.0.0</vesion>
+        /// <version>1.0.0</version>
         /// <version>1.1.0</version>
         /// <version>1.2.0</version>
         /// <version>1.3.0</version>

@@ -31,9 +31,9 @@ namespace BRARETEC.B2B.Models.Bd
             this.builder = p_tipo.DefineConstructor(this.atributos, this.convencionLlamada, this.Parametros);
             ILGenerator il = this.builder.GetILGenerator();
 
-            This thiz = Expresion.This(p_tipo);
+            This esto = Expresion.This(p_tipo);
 
-            this.cuerpo(thiz).Generar(il);
+            this.cuerpo(esto).Generar(il);
             return this.builder;
         }
     }

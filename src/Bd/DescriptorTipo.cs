@@ -16,9 +16,7 @@ namespace BRARETEC.B2B.Models.Bd
         /// <param name="p_atributos">Información de atributos del miembro asociado.</param>
         public static ISentencia InicializacionParametroBd(this IDescriptorTipo p_descriptor, Variable p_parametroBd, ICustomAttributeProvider p_atributos)
         {
-            FachadaICustomAttributeProvider fachada = new FachadaICustomAttributeProvider(p_atributos);
-            ISentencia resultado = p_descriptor.InicializacionParametroBd(p_parametroBd, fachada);
-            return resultado;
+            return p_descriptor.InicializacionParametroBd(p_parametroBd, new FachadaICustomAttributeProvider(p_atributos));
         }
     }
 }

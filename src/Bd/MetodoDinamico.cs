@@ -48,8 +48,7 @@ namespace BRARETEC.B2B.Models.Bd
 
         public Delegate GenerarDelegado( Type p_tipo )
         {
-            Delegate funcion = this.Generar().CreateDelegate( p_tipo );
-            return funcion;
+            return this.Generar().CreateDelegate( p_tipo );
         }
     }
 }

@@ -30,8 +30,7 @@ namespace BRARETEC.B2B.Models.Bd.Sentencias
                 tiposParametros = parametros.Select( p_valor => p_valor.Tipo ).ToArray();
 
 		    System.Reflection.MethodInfo info = tipo.GetMethod( nombre, tiposParametros );
-            ValorLlamada llamada = new ValorLlamada( receptor, parametros, info );
-                llamada.Obtener( p_codigo );
+            new ValorLlamada( receptor, parametros, info ).Obtener( p_codigo );
 
             if (info.ReturnType != typeof(void))
                 p_codigo.Emit( OpCodes.Pop );

@@ -79,11 +79,9 @@ namespace BRARETEC.B2B.Models.Bd.Sentencias
 
         public static ISentencia Luego( this ISentencia p_primera, IEnumerable<ISentencia> p_continuacion )
         {
-            ISentencia acumulacion = Enumerable.Empty<ISentencia>().DefaultIfEmpty( p_primera )
+            return Enumerable.Empty<ISentencia>().DefaultIfEmpty( p_primera )
                 .Concat( p_continuacion )
                 .Aggregate( ( ISentencia p_a, ISentencia p_b ) => p_a.Luego( p_b ) );
-
-            return acumulacion;
         }
 
         public static ISentencia LuegoSi( this ISentencia p_primera, bool p_condicion, Func<ISentencia> p_segunda )
@@ -106,9 +104,7 @@ namespace BRARETEC.B2B.Models.Bd.Sentencias
 
         public static Try Try( ISentencia p_cuerpo, params Catch[] p_bloquesCatch )
         {
-            ISentencia resultado = p_cuerpo.Luego( p_bloquesCatch );
-
-            return new Try( resultado );
+            return new Try( p_cuerpo.Luego( p_bloquesCatch ) );
         }
     }
 }
