@@ -51,10 +51,10 @@ namespace BRARETEC.B2B.Models
         out Nullable<Int32> p_n_albarangrup, 
         out string p_ggalbtipgrup)
         	{
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             try
             {
-                __DAME_ALBARAN_PADRE func = Funcion.Crear<__DAME_ALBARAN_PADRE>(t); // BRARETEC_B2B_ALB_PKG.DAME_ALBARAN_PADRE
+                __DAME_ALBARAN_PADRE func = Funcion.Crear<__DAME_ALBARAN_PADRE>(conexion); // BRARETEC_B2B_ALB_PKG.DAME_ALBARAN_PADRE
                 func(p_transaccion, 
                      p_empgrupo_cod, 
                      p_emp_cod,
@@ -95,10 +95,10 @@ namespace BRARETEC.B2B.Models
         string p_cod_pais, 
         out string p_cnum)
         	{
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             try
             {
-                __DAME_CNUM func = Funcion.Crear<__DAME_CNUM>(t); // BRARETEC_B2B_ALB_PKG.DAME_CNUM
+                __DAME_CNUM func = Funcion.Crear<__DAME_CNUM>(conexion); // BRARETEC_B2B_ALB_PKG.DAME_CNUM
                 func(p_transaccion, 
                      p_cod_postal, 
                      p_cod_provi,
@@ -141,10 +141,10 @@ namespace BRARETEC.B2B.Models
         Nullable<Int32> p_n_albaran, 
         out string p_codpostal)
         	{
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             try
             {
-                __DAME_CODPOSTAL func = Funcion.Crear<__DAME_CODPOSTAL>(t); // BRARETEC_B2B_ALB_PKG.DAME_CODPOSTAL
+                __DAME_CODPOSTAL func = Funcion.Crear<__DAME_CODPOSTAL>(conexion); // BRARETEC_B2B_ALB_PKG.DAME_CODPOSTAL
                 func(p_transaccion, 
                      p_empgrupo_cod, 
                      p_emp_cod,
@@ -201,10 +201,10 @@ namespace BRARETEC.B2B.Models
         out Nullable<DateTime> p_falbaran, 
         out Nullable<Int64> p_n_exped)
         	{
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             try
             {
-                __DAME_GGALBCAB func = Funcion.Crear<__DAME_GGALBCAB>(t); // BRARETEC_B2B_ALB_PKG.DAME_GGALBCAB
+                __DAME_GGALBCAB func = Funcion.Crear<__DAME_GGALBCAB>(conexion); // BRARETEC_B2B_ALB_PKG.DAME_GGALBCAB
                 func(p_transaccion, 
                      p_empgrupo_cod, 
                      p_emp_cod,
@@ -256,10 +256,10 @@ namespace BRARETEC.B2B.Models
         string p_cod_descr, 
         out string p_path_fic)
         	{
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             try
             {
-                __DAME_GGALBCGRAF func = Funcion.Crear<__DAME_GGALBCGRAF>(t); // BRARETEC_B2B_ALB_PKG.DAME_GGALBCGRAF
+                __DAME_GGALBCGRAF func = Funcion.Crear<__DAME_GGALBCGRAF>(conexion); // BRARETEC_B2B_ALB_PKG.DAME_GGALBCGRAF
                 func(p_transaccion, 
                      p_empgrupo_cod, 
                      p_emp_cod,
@@ -308,10 +308,10 @@ namespace BRARETEC.B2B.Models
         string p_ggclatip_cod, 
         out string p_valor)
         	{
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             try
             {
-                __DAME_GGALBCLASI func = Funcion.Crear<__DAME_GGALBCLASI>(t); // BRARETEC_B2B_ALB_PKG.DAME_GGALBCLASI
+                __DAME_GGALBCLASI func = Funcion.Crear<__DAME_GGALBCLASI>(conexion); // BRARETEC_B2B_ALB_PKG.DAME_GGALBCLASI
                 func(p_transaccion, 
                      p_empgrupo_cod, 
                      p_emp_cod,
@@ -360,10 +360,10 @@ namespace BRARETEC.B2B.Models
         out Nullable<Int64> p_n_s_exped, 
         out Nullable<Int64> p_x_n_s_exped_int)
         	{
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             try
             {
-                __DAME_GGEXPCAB func = Funcion.Crear<__DAME_GGEXPCAB>(t); // BRARETEC_B2B_ALB_PKG.DAME_GGEXPCAB
+                __DAME_GGEXPCAB func = Funcion.Crear<__DAME_GGEXPCAB>(conexion); // BRARETEC_B2B_ALB_PKG.DAME_GGEXPCAB
                 func(p_transaccion, 
                      p_empgrupo_cod, 
                      p_emp_cod,
@@ -409,10 +409,10 @@ namespace BRARETEC.B2B.Models
         Nullable<Int32> p_n_albaran, 
         out Nullable<Int32> p_n_exped)
         	{
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             try
             {
-                __DAME_NEXPED func = Funcion.Crear<__DAME_NEXPED>(t); // BRARETEC_B2B_ALB_PKG.DAME_NEXPED
+                __DAME_NEXPED func = Funcion.Crear<__DAME_NEXPED>(conexion); // BRARETEC_B2B_ALB_PKG.DAME_NEXPED
                 func(p_transaccion, 
                      p_empgrupo_cod, 
                      p_emp_cod,
@@ -463,10 +463,10 @@ namespace BRARETEC.B2B.Models
         out string p_provi_cod, 
         out string p_codpostal)
         	{
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             try
             {
-                __DAME_PAIS_PROVI_POSTAL func = Funcion.Crear<__DAME_PAIS_PROVI_POSTAL>(t); // BRARETEC_B2B_ALB_PKG.DAME_PAIS_PROVI_POSTAL
+                __DAME_PAIS_PROVI_POSTAL func = Funcion.Crear<__DAME_PAIS_PROVI_POSTAL>(conexion); // BRARETEC_B2B_ALB_PKG.DAME_PAIS_PROVI_POSTAL
                 func(p_transaccion, 
                      p_empgrupo_cod, 
                      p_emp_cod,
@@ -509,14 +509,14 @@ IDbTransaction p_transaccion,
        
                        decimal p_lisparam)
         {
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __LISTA_CLASI_ARTICULO tabla;
 
 
 
             try
             {
-                tabla = Funcion.Crear<__LISTA_CLASI_ARTICULO>(t); // BRARETEC_B2B_ALB_PKG.LISTA_CLASI_ARTICULO
+                tabla = Funcion.Crear<__LISTA_CLASI_ARTICULO>(conexion); // BRARETEC_B2B_ALB_PKG.LISTA_CLASI_ARTICULO
             }
             catch (Exception ex)
             {
@@ -526,11 +526,10 @@ IDbTransaction p_transaccion,
 
             try
             {
-                var retval = tabla(
+                return tabla(
 p_transaccion,
 
                     p_lisparam); // Get Enumerator
-                return retval;
             }
             catch (Exception ex)
             {
@@ -563,14 +562,14 @@ IDbTransaction p_transaccion,
        
                        decimal p_lisparam)
         {
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __LISTA_GGALBCGRAF_PADRE tabla;
 
 
 
             try
             {
-                tabla = Funcion.Crear<__LISTA_GGALBCGRAF_PADRE>(t); // BRARETEC_B2B_ALB_PKG.LISTA_GGALBCGRAF_PADRE
+                tabla = Funcion.Crear<__LISTA_GGALBCGRAF_PADRE>(conexion); // BRARETEC_B2B_ALB_PKG.LISTA_GGALBCGRAF_PADRE
             }
             catch (Exception ex)
             {
@@ -580,11 +579,10 @@ IDbTransaction p_transaccion,
 
             try
             {
-                var retval = tabla(
+                return tabla(
 p_transaccion,
 
                     p_lisparam); // Get Enumerator
-                return retval;
             }
             catch (Exception ex)
             {

@@ -7,7 +7,7 @@ namespace BRARETEC.B2B.Models
     #region package: BRARETEC_B2B_GAUBIC_PKG
 
     /// <summary>
-    /// Este paquete se encarga de gestinar, la validación y búsqueda de ubicaciones para la aplicación.
+    /// Este paquete se encarga de gestionar, la validación y búsqueda de ubicaciones para la aplicación.
     /// </summary>
     public static class Braretec_b2b_gaubic_pkg
     {
@@ -47,14 +47,14 @@ IDbTransaction p_transaccion,
        Nullable<Int32> p_ggclipr_cod, 
        string p_criterio)
         {
-            var t = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __DAME_UBICACIONES_FILTRO tabla;
 
 
 
             try
             {
-                tabla = Funcion.Crear<__DAME_UBICACIONES_FILTRO>(t); // BRARETEC_B2B_GAUBIC_PKG.DAME_UBICACIONES_FILTRO
+                tabla = Funcion.Crear<__DAME_UBICACIONES_FILTRO>(conexion); // BRARETEC_B2B_GAUBIC_PKG.DAME_UBICACIONES_FILTRO
             }
             catch (Exception ex)
             {
@@ -64,14 +64,13 @@ IDbTransaction p_transaccion,
 
             try
             {
-                var retval = tabla(
+                return tabla(
 p_transaccion,
 p_empgrupo_cod, 
 p_emp_cod, 
 p_tip_vc, 
 p_ggclipr_cod, 
 p_criterio); // Get Enumerator
-                return retval;
             }
             catch (Exception ex)
             {

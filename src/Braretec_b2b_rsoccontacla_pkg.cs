@@ -127,9 +127,9 @@ namespace BRARETEC.B2B.Models
             string p_emp_cod
             , [VARCHAR2(1)]
             string p_tip_vc
-            , [NUMBER((byte)8)]
+            , [NUMBER(8)]
             int? p_gvagente_cod
-            , [NUMBER((byte)8)]
+            , [NUMBER(8)]
             int? p_ggclipr_cod
             , [VARCHAR2(4000)]
             string p_filtro_clientes
@@ -139,7 +139,7 @@ namespace BRARETEC.B2B.Models
             DateTime? p_f_vigencia_fin
             , [VARCHAR2(10)]
             string p_concepto
-            , [NUMBER((byte)14, (byte)2)]
+            , [NUMBER(14, 2)]
             decimal? p_fact_mayor_a
             , [VARCHAR2(4000)]
             string p_idioma
@@ -230,9 +230,9 @@ namespace BRARETEC.B2B.Models
             string p_emp_cod
             , [VARCHAR2(1)]
             string p_tip_vc
-            , [NUMBER((byte)8)]
+            , [NUMBER(8)]
             int? p_gvagente_cod
-            , [NUMBER((byte)8)]
+            , [NUMBER(8)]
             int? p_ggclipr_cod
             , [VARCHAR2(4000)]
             string p_filtro_clientes
@@ -242,7 +242,7 @@ namespace BRARETEC.B2B.Models
             DateTime? p_f_vigencia_fin
             , [VARCHAR2(10)]
             string p_concepto
-            , [NUMBER((byte)14, (byte)2)]
+            , [NUMBER(14, 2)]
             decimal? p_fact_mayor_a
             , [VARCHAR2(4000)]
             string p_idioma
@@ -386,9 +386,9 @@ namespace BRARETEC.B2B.Models
             string p_emp_cod
             , [VARCHAR2(1)]
             string p_tip_vc
-            , [NUMBER((byte)8)]
+            , [NUMBER(8)]
             int? p_gvagente_cod
-            , [NUMBER((byte)8)]
+            , [NUMBER(8)]
             int? p_ggclipr_cod
             , [VARCHAR2(4000)]
             string p_filtro_clientes
@@ -398,7 +398,7 @@ namespace BRARETEC.B2B.Models
             DateTime? p_f_vigencia_fin
             , [VARCHAR2(10)]
             string p_concepto
-            , [NUMBER((byte)14, (byte)2)]
+            , [NUMBER(14, 2)]
             decimal? p_fact_mayor_a
             , [VARCHAR2(4000)]
             string p_idioma
@@ -509,9 +509,9 @@ namespace BRARETEC.B2B.Models
             string p_emp_cod
             , [VARCHAR2(1)]
             string p_tip_vc
-            , [NUMBER((byte)8)]
+            , [NUMBER(8)]
             int? p_gvagente_cod
-            , [NUMBER((byte)8)]
+            , [NUMBER(8)]
             int? p_ggclipr_cod
             , [VARCHAR2(4000)]
             string p_filtro_clientes
@@ -521,7 +521,7 @@ namespace BRARETEC.B2B.Models
             DateTime? p_f_vigencia_fin
             , [VARCHAR2(10)]
             string p_concepto
-            , [NUMBER((byte)14, (byte)2)]
+            , [NUMBER(14, 2)]
             decimal? p_fact_mayor_a
             , [VARCHAR2(4000)]
             string p_idioma
@@ -563,11 +563,9 @@ namespace BRARETEC.B2B.Models
                 throw new SpyroException(_e.Message, "BRARETEC_B2B_RSOCCONTACLA_PKG.TIENE_RSOCCONTACLA_SN");
             }
 
-            string res;
             try
             {
-                res = _delegate(p_transaccion, p_rsocial_cod, p_contactip_cod, p_nombre, p_ggclatip_cod);
-                return res;
+                return _delegate(p_transaccion, p_rsocial_cod, p_contactip_cod, p_nombre, p_ggclatip_cod);
             }
             catch (Exception _e)
             {

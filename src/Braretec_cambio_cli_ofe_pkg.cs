@@ -304,11 +304,8 @@ namespace BRARETEC.B2B.Models
 				throw new SpyroException(_e.Message , "BRARETEC_CAMBIO_CLI_OFE_PKG.CAMBIO_CLI_RECALC_IMPU_SN");
 			}
 
-			string res;
 			try {
-				res =  _delegate(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggclipr_ori, p_ggclipr_des);
-
-                return res;
+				return _delegate(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggclipr_ori, p_ggclipr_des);
             } catch (Exception _e) {
 				throw new SpyroException(_e.Message, "BRARETEC_CAMBIO_CLI_OFE_PKG.CAMBIO_CLI_RECALC_IMPU_SN");
 			}

@@ -1,9 +1,7 @@
 namespace BRARETEC.B2B.Models
 {
 	using System;
-	using System.Linq.Expressions;
 	using System.Data;
-	using System.Data.Common;
 
 	public static class Braretec_gv181_pkg
 	{

@@ -10,10 +10,10 @@ namespace BRARETEC.B2B.Models
         public static IEnumerable<IDAME_VERSION_MEDICION_CLI_T> DAME_VERSION_MEDICION_CLI_T(IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, int? p_ggclipr_cod, int? p_gvagente_cod, string p_filtro_clientes)
         {
             var cnn = p_transaccion.Connection;
-            __DAME_VERSION_MEDICION_CLI_T __Funcion;
+            __DAME_VERSION_MEDICION_CLI_T funcion;
             try
             {
-                __Funcion = Funcion.Crear<__DAME_VERSION_MEDICION_CLI_T>(cnn);
+                funcion = Funcion.Crear<__DAME_VERSION_MEDICION_CLI_T>(cnn);
             }
             catch (Exception ex)
             {
@@ -22,7 +22,7 @@ namespace BRARETEC.B2B.Models
             IEnumerable<IDAME_VERSION_MEDICION_CLI_T> resultado;
             try
             {
-                resultado = __Funcion.Invoke(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggclipr_cod, p_gvagente_cod, p_filtro_clientes);
+                resultado = funcion.Invoke(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggclipr_cod, p_gvagente_cod, p_filtro_clientes);
             }
             catch (Exception ex)
             {

@@ -1,13 +1,6 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
 using System.Data;
-using System.Data.Common;
-using System.Data.OleDb;
-using System.Runtime.CompilerServices;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Xml.Serialization;
 
 namespace BRARETEC.B2B.Models
 {
@@ -19,13 +12,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_ARTICULOS_FILTRO> DAME_ARTICULOS_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, string p_ggobstip_cod, string p_idiomas_cod, string p_criterio)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_ARTICULOS_FILTRO __identifier;
+            __DAME_ARTICULOS_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_ARTICULOS_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_ARTICULOS_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -36,7 +29,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_ARTICULOS_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_tip_vc, p_ggobstip_cod, p_idiomas_cod, p_criterio);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_tip_vc, p_ggobstip_cod, p_idiomas_cod, p_criterio);
             }
 
             catch (System.Exception e)
@@ -57,13 +50,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_CLASIFSART_FILTRO> DAME_CLASIFSART_FILTRO(System.Data.IDbTransaction p_transaccion, string p_gaclatip_cod, string p_idiomas_cod, string p_criterio)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_CLASIFSART_FILTRO __identifier;
+            __DAME_CLASIFSART_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_CLASIFSART_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_CLASIFSART_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -74,7 +67,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_CLASIFSART_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_gaclatip_cod, p_idiomas_cod, p_criterio);
+                __retorno = __llamada(p_transaccion, p_gaclatip_cod, p_idiomas_cod, p_criterio);
             }
 
             catch (System.Exception e)
@@ -97,13 +90,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_CLIENTES_FILTRO> DAME_CLIENTES_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, System.Nullable<int> p_gvagente_cod, string p_criterio, string p_seleccion, string p_paramseleccion, string p_orden, string p_dirorden)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_CLIENTES_FILTRO __identifier;
+            __DAME_CLIENTES_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_CLIENTES_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_CLIENTES_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -114,7 +107,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_CLIENTES_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_tip_vc, p_gvagente_cod, p_criterio, p_seleccion, p_paramseleccion, p_orden, p_dirorden);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_tip_vc, p_gvagente_cod, p_criterio, p_seleccion, p_paramseleccion, p_orden, p_dirorden);
             }
 
             catch (System.Exception e)
@@ -137,13 +130,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_DESCUENTOS_FILTRO> DAME_DESCUENTOS_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, string p_ggdtotip_cod, string p_ggobstip_cod, string p_idiomas_cod, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_gaart_descrip, string p_srefer, string p_sdescrip, string p_gaclatip_cod, string p_gaclasif_cod, string p_fpago_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_filtro_agentes)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_DESCUENTOS_FILTRO __identifier;
+            __DAME_DESCUENTOS_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_DESCUENTOS_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_DESCUENTOS_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -154,7 +147,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_DESCUENTOS_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_tip_vc, p_ggdtotip_cod, p_ggobstip_cod, p_idiomas_cod, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_gaart_descrip, p_srefer, p_sdescrip, p_gaclatip_cod, p_gaclasif_cod, p_fpago_cod, p_f_ini, p_f_fin, p_filtro_agentes);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_tip_vc, p_ggdtotip_cod, p_ggobstip_cod, p_idiomas_cod, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_gaart_descrip, p_srefer, p_sdescrip, p_gaclatip_cod, p_gaclasif_cod, p_fpago_cod, p_f_ini, p_f_fin, p_filtro_agentes);
             }
 
             catch (System.Exception e)
@@ -192,13 +185,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_FORMASPAGO_FILTRO> DAME_FORMASPAGO_FILTRO(System.Data.IDbTransaction p_transaccion, string p_idiomas_cod, string p_criterio)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_FORMASPAGO_FILTRO __identifier;
+            __DAME_FORMASPAGO_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_FORMASPAGO_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_FORMASPAGO_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -209,7 +202,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_FORMASPAGO_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_idiomas_cod, p_criterio);
+                __retorno = __llamada(p_transaccion, p_idiomas_cod, p_criterio);
             }
 
             catch (System.Exception e)
@@ -230,13 +223,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASALB_FILTRO> DAME_LINEASALB_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggalbtip_cod, System.Nullable<int> p_n_albaran, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, System.Nullable<int> p_n_fact_asoc, string p_ggpedtip_cod_ori, System.Nullable<int> p_n_pedido_ori, string p_orden, string p_dirorden, System.Nullable<decimal> p_lonpagina, System.Nullable<decimal> p_numpagina, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_LINEASALB_FILTRO __identifier;
+            __DAME_LINEASALB_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -247,7 +240,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASALB_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggalbtip_cod, p_n_albaran, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_n_fact_asoc, p_ggpedtip_cod_ori, p_n_pedido_ori, p_orden, p_dirorden, p_lonpagina, p_numpagina, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggalbtip_cod, p_n_albaran, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_n_fact_asoc, p_ggpedtip_cod_ori, p_n_pedido_ori, p_orden, p_dirorden, p_lonpagina, p_numpagina, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
             }
 
             catch (System.Exception e)
@@ -283,13 +276,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static void DAME_LINEASALB_FILTRO_SUM(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggalbtip_cod, System.Nullable<int> p_n_albaran, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, System.Nullable<int> p_n_fact_asoc, string p_ggpedtip_cod_ori, System.Nullable<int> p_n_pedido_ori, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn, out System.Nullable<decimal> p_c_uni1_tot, out System.Nullable<decimal> p_pr_precio_tot, out System.Nullable<decimal> p_dto_medio_tot, out System.Nullable<decimal> p_i_netoext_tot)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_LINEASALB_FILTRO_SUM __identifier;
+            __DAME_LINEASALB_FILTRO_SUM __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_FILTRO_SUM>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_FILTRO_SUM>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -299,7 +292,7 @@ namespace BRARETEC.B2B.Models
 
             try
             {
-                __identifier(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggalbtip_cod, p_n_albaran, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_n_fact_asoc, p_ggpedtip_cod_ori, p_n_pedido_ori, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn, out p_c_uni1_tot, out p_pr_precio_tot, out p_dto_medio_tot, out p_i_netoext_tot);
+                __llamada(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggalbtip_cod, p_n_albaran, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_n_fact_asoc, p_ggpedtip_cod_ori, p_n_pedido_ori, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn, out p_c_uni1_tot, out p_pr_precio_tot, out p_dto_medio_tot, out p_i_netoext_tot);
             }
 
             catch (System.Exception e)
@@ -316,13 +309,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Nullable<decimal> DAME_LINEASALB_NUMFILAS(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggalbtip_cod, System.Nullable<int> p_n_albaran, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, System.Nullable<int> p_n_fact_asoc, string p_ggpedtip_cod_ori, System.Nullable<int> p_n_pedido_ori, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_LINEASALB_NUMFILAS __identifier;
+            __DAME_LINEASALB_NUMFILAS __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_NUMFILAS>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASALB_NUMFILAS>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -333,7 +326,7 @@ namespace BRARETEC.B2B.Models
             System.Nullable<decimal> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggalbtip_cod, p_n_albaran, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_n_fact_asoc, p_ggpedtip_cod_ori, p_n_pedido_ori, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggalbtip_cod, p_n_albaran, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_n_fact_asoc, p_ggpedtip_cod_ori, p_n_pedido_ori, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
             }
 
             catch (System.Exception e)
@@ -349,13 +342,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASCONFPR_FILTRO> DAME_LINEASCONFPR_FILTRO(System.Data.IDbTransaction p_transaccion, string p_usrnom_cod, string p_id_reg, string p_empgrupo_cod, string p_tip_vc, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_ggclipr_des, string p_idiomas_cod, string p_ggobstip_cod, string p_copiar_sn)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_LINEASCONFPR_FILTRO __identifier;
+            __DAME_LINEASCONFPR_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASCONFPR_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASCONFPR_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -366,7 +359,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASCONFPR_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_usrnom_cod, p_id_reg, p_empgrupo_cod, p_tip_vc, p_ggclipr_cod, p_ggclipr_des, p_idiomas_cod, p_ggobstip_cod, p_copiar_sn);
+                __retorno = __llamada(p_transaccion, p_usrnom_cod, p_id_reg, p_empgrupo_cod, p_tip_vc, p_ggclipr_cod, p_ggclipr_des, p_idiomas_cod, p_ggobstip_cod, p_copiar_sn);
             }
 
             catch (System.Exception e)
@@ -400,13 +393,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASOFE_FILTRO> DAME_LINEASOFE_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggofetip_cod, System.Nullable<int> p_n_ofe, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_orden, string p_dirorden, System.Nullable<decimal> p_lonpagina, System.Nullable<decimal> p_numpagina, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_LINEASOFE_FILTRO __identifier;
+            __DAME_LINEASOFE_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -417,7 +410,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASOFE_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggofetip_cod, p_n_ofe, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_orden, p_dirorden, p_lonpagina, p_numpagina, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggofetip_cod, p_n_ofe, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_orden, p_dirorden, p_lonpagina, p_numpagina, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
             }
 
             catch (System.Exception e)
@@ -453,13 +446,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static void DAME_LINEASOFE_FILTRO_SUM(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggofetip_cod, System.Nullable<int> p_n_ofe, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn, out System.Nullable<decimal> p_c_uni1_tot, out System.Nullable<decimal> p_pr_precio_tot, out System.Nullable<decimal> p_dto_medio_tot, out System.Nullable<decimal> p_i_netoext_tot)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_LINEASOFE_FILTRO_SUM __identifier;
+            __DAME_LINEASOFE_FILTRO_SUM __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_FILTRO_SUM>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_FILTRO_SUM>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -469,7 +462,7 @@ namespace BRARETEC.B2B.Models
 
             try
             {
-                __identifier(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggofetip_cod, p_n_ofe, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn, out p_c_uni1_tot, out p_pr_precio_tot, out p_dto_medio_tot, out p_i_netoext_tot);
+                __llamada(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggofetip_cod, p_n_ofe, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn, out p_c_uni1_tot, out p_pr_precio_tot, out p_dto_medio_tot, out p_i_netoext_tot);
             }
 
             catch (System.Exception e)
@@ -486,13 +479,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Nullable<decimal> DAME_LINEASOFE_NUMFILAS(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggofetip_cod, System.Nullable<int> p_n_ofe, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_LINEASOFE_NUMFILAS __identifier;
+            __DAME_LINEASOFE_NUMFILAS __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_NUMFILAS>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASOFE_NUMFILAS>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -503,7 +496,7 @@ namespace BRARETEC.B2B.Models
             System.Nullable<decimal> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggofetip_cod, p_n_ofe, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggofetip_cod, p_n_ofe, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
             }
 
             catch (System.Exception e)
@@ -519,13 +512,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASPED_FILTRO> DAME_LINEASPED_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggpedtip_cod, System.Nullable<int> p_n_pedido, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_orden, string p_dirorden, System.Nullable<decimal> p_lonpagina, System.Nullable<decimal> p_numpagina, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_LINEASPED_FILTRO __identifier;
+            __DAME_LINEASPED_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -536,7 +529,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_LINEASPED_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggpedtip_cod, p_n_pedido, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_orden, p_dirorden, p_lonpagina, p_numpagina, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggpedtip_cod, p_n_pedido, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_orden, p_dirorden, p_lonpagina, p_numpagina, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
             }
 
             catch (System.Exception e)
@@ -572,13 +565,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static void DAME_LINEASPED_FILTRO_SUM(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggpedtip_cod, System.Nullable<int> p_n_pedido, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn, out System.Nullable<decimal> p_c_uni1_tot, out System.Nullable<decimal> p_pr_precio_tot, out System.Nullable<decimal> p_dto_medio_tot, out System.Nullable<decimal> p_i_netoext_tot)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_LINEASPED_FILTRO_SUM __identifier;
+            __DAME_LINEASPED_FILTRO_SUM __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_FILTRO_SUM>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_FILTRO_SUM>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -588,7 +581,7 @@ namespace BRARETEC.B2B.Models
 
             try
             {
-                __identifier(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggpedtip_cod, p_n_pedido, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn, out p_c_uni1_tot, out p_pr_precio_tot, out p_dto_medio_tot, out p_i_netoext_tot);
+                __llamada(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggpedtip_cod, p_n_pedido, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn, out p_c_uni1_tot, out p_pr_precio_tot, out p_dto_medio_tot, out p_i_netoext_tot);
             }
 
             catch (System.Exception e)
@@ -605,13 +598,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Nullable<decimal> DAME_LINEASPED_NUMFILAS(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_emp_cod, string p_tip_vc, string p_ggpedtip_cod, System.Nullable<int> p_n_pedido, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_descrip, string p_idiomas_cod, string p_ggobstip_cod, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_series_si, string p_series_no, string p_filtro_agentes, string p_solo_art_catalogo_sn)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_LINEASPED_NUMFILAS __identifier;
+            __DAME_LINEASPED_NUMFILAS __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_NUMFILAS>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_LINEASPED_NUMFILAS>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -622,7 +615,7 @@ namespace BRARETEC.B2B.Models
             System.Nullable<decimal> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggpedtip_cod, p_n_pedido, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_emp_cod, p_tip_vc, p_ggpedtip_cod, p_n_pedido, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_descrip, p_idiomas_cod, p_ggobstip_cod, p_f_ini, p_f_fin, p_series_si, p_series_no, p_filtro_agentes, p_solo_art_catalogo_sn);
             }
 
             catch (System.Exception e)
@@ -638,13 +631,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_TIPOSDOC_FILTRO> DAME_TIPOSDOC_FILTRO(System.Data.IDbTransaction p_transaccion, string p_ggtipdoc, string p_empgrupo_cod, string p_tip_vc, string p_idiomas_cod)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_TIPOSDOC_FILTRO __identifier;
+            __DAME_TIPOSDOC_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_TIPOSDOC_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_TIPOSDOC_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -655,7 +648,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_TIPOSDOC_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_ggtipdoc, p_empgrupo_cod, p_tip_vc, p_idiomas_cod);
+                __retorno = __llamada(p_transaccion, p_ggtipdoc, p_empgrupo_cod, p_tip_vc, p_idiomas_cod);
             }
 
             catch (System.Exception e)
@@ -677,13 +670,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_VIGENCIAS_FILTRO> DAME_VIGENCIAS_FILTRO(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, string p_ggobstip_cod, string p_idiomas_cod, string p_criterio, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_gaart_descrip, string p_srefer, string p_sdescrip, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_filtro_agentes)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_VIGENCIAS_FILTRO __identifier;
+            __DAME_VIGENCIAS_FILTRO __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_VIGENCIAS_FILTRO>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_VIGENCIAS_FILTRO>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -694,7 +687,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_VIGENCIAS_FILTRO> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_tip_vc, p_ggobstip_cod, p_idiomas_cod, p_criterio, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_gaart_descrip, p_srefer, p_sdescrip, p_f_ini, p_f_fin, p_filtro_agentes);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_tip_vc, p_ggobstip_cod, p_idiomas_cod, p_criterio, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_gaart_descrip, p_srefer, p_sdescrip, p_f_ini, p_f_fin, p_filtro_agentes);
             }
 
             catch (System.Exception e)
@@ -725,13 +718,13 @@ namespace BRARETEC.B2B.Models
         ;
         public static System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_VIGENCIAS_FILTRO_MOSTRAR> DAME_VIGENCIAS_FILTRO_MOSTRAR(System.Data.IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, string p_ggobstip_cod, string p_idiomas_cod, string p_criterio, System.Nullable<int> p_ggclipr_cod, System.Nullable<int> p_gvagente_cod, string p_gaart_cod, string p_gaart_descrip, string p_srefer, string p_sdescrip, string p_mostrar, System.Nullable<System.DateTime> p_f_ini, System.Nullable<System.DateTime> p_f_fin, string p_filtro_agentes)
         {
-            System.Data.IDbConnection __connect;
-            __connect = ((System.Data.IDbTransaction)(p_transaccion)).Connection;
+            System.Data.IDbConnection __conexion;
+            __conexion = p_transaccion.Connection;
 
-            __DAME_VIGENCIAS_FILTRO_MOSTRAR __identifier;
+            __DAME_VIGENCIAS_FILTRO_MOSTRAR __llamada;
             try
             {
-                __identifier = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_VIGENCIAS_FILTRO_MOSTRAR>((System.Data.IDbConnection)(__connect), null);
+                __llamada = Funcion.Crear<BRARETEC.B2B.Models.Braretec_ne029_pkg.__DAME_VIGENCIAS_FILTRO_MOSTRAR>(__conexion, null);
             }
             catch (System.Exception e)
             {
@@ -742,7 +735,7 @@ namespace BRARETEC.B2B.Models
             System.Collections.Generic.IEnumerable<BRARETEC.B2B.Models.Braretec_ne029_pkg.IDAME_VIGENCIAS_FILTRO_MOSTRAR> __retorno;
             try
             {
-                __retorno = __identifier(p_transaccion, p_empgrupo_cod, p_tip_vc, p_ggobstip_cod, p_idiomas_cod, p_criterio, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_gaart_descrip, p_srefer, p_sdescrip, p_mostrar, p_f_ini, p_f_fin, p_filtro_agentes);
+                __retorno = __llamada(p_transaccion, p_empgrupo_cod, p_tip_vc, p_ggobstip_cod, p_idiomas_cod, p_criterio, p_ggclipr_cod, p_gvagente_cod, p_gaart_cod, p_gaart_descrip, p_srefer, p_sdescrip, p_mostrar, p_f_ini, p_f_fin, p_filtro_agentes);
             }
 
             catch (System.Exception e)

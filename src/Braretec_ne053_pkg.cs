@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using BRARETEC.B2B.Models;
 
 namespace BRARETEC.B2B.Models
 {

@@ -33,11 +33,11 @@ namespace BRARETEC.B2B.Models
 
         public static string DAME_DESTIN_NOTIF_MOD_DTO(IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [NUMBER(8)] int? p_gvagente_cod, [VARCHAR2(4000)] out string p_mensaje_info, [VARCHAR2(4000)] out string p_mensaje_error)
         {
-            var comando = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __DAME_DESTIN_NOTIF_MOD_DTO funcion;
             try
             {
-                funcion = Funcion.Crear<__DAME_DESTIN_NOTIF_MOD_DTO>(comando);
+                funcion = Funcion.Crear<__DAME_DESTIN_NOTIF_MOD_DTO>(conexion);
             }
             catch (Exception ex)
             {
@@ -81,11 +81,11 @@ namespace BRARETEC.B2B.Models
 
         public static string DIME_SI_MODIFICA_DTOS(IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [NUMBER(8)] int? p_gvagente_cod, [VARCHAR2(4000)] out string p_mensaje_info, [VARCHAR2(4000)] out string p_mensaje_error)
         {
-            var comando = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __DIME_SI_MODIFICA_DTOS funcion;
             try
             {
-                funcion = Funcion.Crear<__DIME_SI_MODIFICA_DTOS>(comando);
+                funcion = Funcion.Crear<__DIME_SI_MODIFICA_DTOS>(conexion);
             }
             catch (Exception ex)
             {
@@ -159,11 +159,11 @@ namespace BRARETEC.B2B.Models
         }
         public static void ELIMINAR_DTO(IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(4)] string p_ggdtotip_cod, [NUMBER(8)] int? p_ggclipr_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(10)] string p_gaclasif_tip_d, [VARCHAR2(10)] string p_gaclasif_d, [VARCHAR2(10)] string p_gaclasif_h, [DATE] DateTime? p_f_desde, [NUMBER(13, 4)] decimal? p_desde, [VARCHAR2(4000)] out string p_mensaje_info, [VARCHAR2(4000)] out string p_mensaje_error)
         {
-            var comando = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __ELIMINAR_DTO funcion;
             try
             {
-                funcion = Funcion.Crear<__ELIMINAR_DTO>(comando);
+                funcion = Funcion.Crear<__ELIMINAR_DTO>(conexion);
             }
             catch (Exception ex)
             {
@@ -247,11 +247,11 @@ namespace BRARETEC.B2B.Models
 
         public static void INSERTAR_DTO(IDbTransaction p_transaccion, string p_empgrupo_cod, string p_tip_vc, string p_ggdtotip_cod, int? p_ggclipr_cod, string p_gaart_cod, string p_gaclasif_tip_d, string p_gaclasif_d, string p_gaclasif_h, DateTime? p_f_desde, DateTime? p_f_hasta, decimal? p_desde, decimal? p_dto_valor, out string p_mensaje_info, out string p_mensaje_error)
         {
-            var comando = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __INSERTAR_DTO funcion;
             try
             {
-                funcion = Funcion.Crear<__INSERTAR_DTO>(comando);
+                funcion = Funcion.Crear<__INSERTAR_DTO>(conexion);
             }
             catch (Exception ex)
             {

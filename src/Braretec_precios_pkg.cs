@@ -34,11 +34,11 @@ namespace BRARETEC.B2B.Models
 
         public static decimal? PJ_MARGEN_CUC(IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(1)] string p_tip_vc, [NUMBER(8)] int? p_ggclipr_cod, [DATE] DateTime? p_fecha, [VARCHAR2(4000)] string p_opcion)
         {
-            var comando = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __PJ_MARGEN_CUC funcion;
             try
             {
-                funcion = Funcion.Crear<__PJ_MARGEN_CUC>(comando);
+                funcion = Funcion.Crear<__PJ_MARGEN_CUC>(conexion);
             }
             catch (Exception ex)
             {

@@ -53,11 +53,11 @@ namespace BRARETEC.B2B.Models
 
         public static void BRARETEC_ACTUALIZAR_ADISTRIBUCION(IDbTransaction p_transaccion, [NUMBER] decimal? p_iddistribucion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(4)] string p_emp_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(8)] string p_ggofetip_rev, [NUMBER(8)] int? p_n_ofe_rev, [NUMBER(4)] int? p_n_revision, [VARCHAR2(4000)] out string p_mensaje_info, [VARCHAR2(4000)] out string p_mensaje_error)
         {
-            var comando = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __BRARETEC_ACTUALIZAR_ADISTRIBUCION funcion;
             try
             {
-                funcion = Funcion.Crear<__BRARETEC_ACTUALIZAR_ADISTRIBUCION>(comando);
+                funcion = Funcion.Crear<__BRARETEC_ACTUALIZAR_ADISTRIBUCION>(conexion);
             }
             catch (Exception ex)
             {
@@ -106,11 +106,11 @@ namespace BRARETEC.B2B.Models
 
         public static string BRARETEC_GAARTDESCR_I_M(IDbTransaction p_transaccion, [VARCHAR2(4)] string p_empgrupo_cod, [VARCHAR2(20)] string p_gaart_cod, [VARCHAR2(1)] string p_tip_vc, [VARCHAR2(4)] string p_ggobstip_cod, [VARCHAR2(4)] string p_idiomas_cod, [VARCHAR2(800)] string p_descrip)
         {
-            var comando = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __BRARETEC_GAARTDESCR_I_M funcion;
             try
             {
-                funcion = Funcion.Crear<__BRARETEC_GAARTDESCR_I_M>(comando);
+                funcion = Funcion.Crear<__BRARETEC_GAARTDESCR_I_M>(conexion);
             }
             catch (Exception ex)
             {
@@ -145,12 +145,12 @@ namespace BRARETEC.B2B.Models
         }
         public static IEnumerable<IDAME_LISTA_IVA> DAME_LISTA_IVA(IDbTransaction p_transaccion, string p_base)
         {
-            var comando = p_transaccion.Connection;
+            var conexion = p_transaccion.Connection;
             __DAME_LISTA_IVA funcion;
 
             try
             {
-                funcion = Funcion.Crear<__DAME_LISTA_IVA>(comando);
+                funcion = Funcion.Crear<__DAME_LISTA_IVA>(conexion);
             }
             catch (Exception ex)
             {
