@@ -35,8 +35,7 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 				v_metodoDinamico = CrearMetodoEnumerable(p_tipos, v_nombreFuncion, p_tipoDelegado, v_metodo, v_tipoResultado, v_parametros, p_config);
 			else
 				v_metodoDinamico = CrearMetodoNonQuery(p_tipos, v_nombreFuncion, v_metodo, v_parametros, p_config);
-			Delegate v_delegado = v_metodoDinamico.GenerarDelegado(p_tipoDelegado);
-			return v_delegado;
+			return v_metodoDinamico.GenerarDelegado(p_tipoDelegado);
 		}
 
 		public static Func<Type, Config, Delegate> CrearFactoriaSql(IDictionary<Type, IDescriptorTipo> p_tipos, String p_tipoConexion)
@@ -55,16 +54,14 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 				v_metodoDinamico = CrearMetodoEnumerableSql(p_tipos, p_tipoDelegado, v_metodo, v_tipoResultado, v_parametros, p_config);
 			else
 				throw new NotImplementedException();
-			Delegate v_delegado = v_metodoDinamico.GenerarDelegado(p_tipoDelegado);
-			return v_delegado;
+			return v_metodoDinamico.GenerarDelegado(p_tipoDelegado);
 		}
 
 		private static IDescriptorTipo ObtenerDescriptor(IDictionary<Type, IDescriptorTipo> p_tipos, Type p_tipo)
 		{
 			if (p_tipo.IsByRef)
 				p_tipo = p_tipo.GetElementType();
-			IDescriptorTipo v_tipo = p_tipos[p_tipo];
-			return v_tipo;
+			return p_tipos[p_tipo];
 		}
 
 		private static MetodoDinamico CrearMetodoEnumerable(IDictionary<Type, IDescriptorTipo> p_tipos, String p_nombreFuncion, Type p_tipoDelegado, MethodInfo p_especificacionMetodo, Type p_tipoResultado, ParameterInfo[] p_parametros, Config p_config)
@@ -79,7 +76,7 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 					ParametroTransaccion v_transaccion = new ParametroTransaccion();
 					IParametro[] v_parametros = Enumerable.Empty<IParametro>()
 						.DefaultIfEmpty(v_transaccion)
-						.Concat(p_especificacionMetodo.GetParameters().Skip(1).Select(p_info => Expresion.Parametro(p_info)).Cast<IParametro>())
+						.Concat(p_especificacionMetodo.GetParameters().Skip(1).Select(p_info => Expresion.Parametro(p_info)))
 						.ToArray();
 					v_metodoDinamico = new MetodoDinamico(p_especificacionMetodo, p_this =>
 						Sentencia.Return(Expresion.Instancia(p_tipoEnumerador, v_parametros))
@@ -129,7 +126,7 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 			v_enumerador.Insertar(new Propiedad(
 				"Current",
 				PropertyAttributes.None,
-				new Metodo($"get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.SpecialName | MethodAttributes.VtableLayoutMask | MethodAttributes.Virtual, typeof(object), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+				new Metodo("get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.SpecialName | MethodAttributes.VtableLayoutMask | MethodAttributes.Virtual, typeof(object), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 					Sentencia.Return(p_this.Campo(v_current))
 				).Sobrecarga(typeof(IEnumerator).GetProperty("Current").GetGetMethod())
 			));
@@ -145,7 +142,7 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 			v_enumerador.Insertar(new Propiedad(
 				"Current",
 				PropertyAttributes.None,
-				new Metodo($"get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.SpecialName | MethodAttributes.VtableLayoutMask | MethodAttributes.Virtual, v_tipoInterfazElemento, DefinicionParametroMetodo.ParametrosVacios, p_this =>
+				new Metodo("get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.SpecialName | MethodAttributes.VtableLayoutMask | MethodAttributes.Virtual, v_tipoInterfazElemento, DefinicionParametroMetodo.ParametrosVacios, p_this =>
 					Sentencia.Return(p_this.Campo(v_current))
 				).Sobrecarga(v_enumeradorGenerico.GetProperty("Current").GetGetMethod())
 			));
@@ -204,7 +201,7 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 			PropertyInfo[] v_propiedades = p_tipoResultado.GetGenericArguments().SelectMany(p_interfazElemento => p_interfazElemento.GetProperties()).ToArray();
 			Variable v_dataReader = new Variable(typeof(IDataReader));
 			var v_parametros = p_parametros.Skip(1).Zip(p_campos.Skip(1), (p_parametro, p_campo) => new { Parametro = p_parametro, Campo = p_campo, ParametroBd = new Variable(typeof(IDataParameter)), Descriptor = ObtenerDescriptor(p_tipos, p_parametro.ParameterType) }).ToArray();
-			var v_propiedades_ = v_propiedades.Select((p_propiedad, p_indice) => new { Descriptor = ObtenerDescriptor(p_tipos, p_propiedad.PropertyType), Posicion = p_indice }).ToArray();
+			var v_columnas = v_propiedades.Select((p_propiedad, p_indice) => new { Descriptor = ObtenerDescriptor(p_tipos, p_propiedad.PropertyType), Posicion = p_indice }).ToArray();
 			Variable v_resultado = new Variable(typeof(Boolean));
 
 			p_enumerador.Insertar(new Metodo(
@@ -334,7 +331,7 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 									Expresion.Array<object>(v_propiedades.Select((p_propiedad, p_indice) => Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(p_indice))).ToArray())
 								))
 							),
-							Sentencia.Asignacion(p_this.Campo(p_current), Expresion.Instancia(p_tipoElemento, v_propiedades_.Select(p_propiedad => Expresion.ComoValorNet(Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(p_propiedad.Posicion)), p_propiedad.Descriptor)).ToArray()))
+							Sentencia.Asignacion(p_this.Campo(p_current), Expresion.Instancia(p_tipoElemento, v_columnas.Select(p_propiedad => Expresion.ComoValorNet(Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(p_propiedad.Posicion)), p_propiedad.Descriptor)).ToArray()))
 						),
 						Sentencia.Return(Expresion.Entero(1))
 					);
@@ -392,7 +389,7 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 					ParametroTransaccion v_transaccion = new ParametroTransaccion();
 					IParametro[] v_parametros = Enumerable.Empty<IParametro>()
 						.DefaultIfEmpty(v_transaccion)
-						.Concat(p_especificacionMetodo.GetParameters().Skip(1).Select(p_info => Expresion.Parametro(p_info)).Cast<IParametro>())
+						.Concat(p_especificacionMetodo.GetParameters().Skip(1).Select(p_info => Expresion.Parametro(p_info)))
 						.ToArray();
 					v_metodoDinamico = new MetodoDinamico(p_especificacionMetodo, p_this =>
 						Sentencia.Return(Expresion.Instancia(p_tipoEnumerador, v_parametros))
@@ -442,7 +439,7 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 			v_enumerador.Insertar(new Propiedad(
 				"Current",
 				PropertyAttributes.None,
-				new Metodo($"get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.SpecialName | MethodAttributes.VtableLayoutMask | MethodAttributes.Virtual, typeof(object), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+				new Metodo("get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.SpecialName | MethodAttributes.VtableLayoutMask | MethodAttributes.Virtual, typeof(object), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 					Sentencia.Return(p_this.Campo(v_current))
 				).Sobrecarga(typeof(IEnumerator).GetProperty("Current").GetGetMethod())
 			));
@@ -458,7 +455,7 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 			v_enumerador.Insertar(new Propiedad(
 				"Current",
 				PropertyAttributes.None,
-				new Metodo($"get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.SpecialName | MethodAttributes.VtableLayoutMask | MethodAttributes.Virtual, v_tipoInterfazElemento, DefinicionParametroMetodo.ParametrosVacios, p_this =>
+				new Metodo("get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.SpecialName | MethodAttributes.VtableLayoutMask | MethodAttributes.Virtual, v_tipoInterfazElemento, DefinicionParametroMetodo.ParametrosVacios, p_this =>
 					Sentencia.Return(p_this.Campo(v_current))
 				).Sobrecarga(v_enumeradorGenerico.GetProperty("Current").GetGetMethod())
 			));
@@ -636,8 +633,8 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 								p_tipoResultado != typeof(IEnumerable<IProxyDataRecord>),
 								() =>
 								{
-									var v_propiedades_ = v_propiedades.Select((p_propiedad, p_indice) => new { Descriptor = ObtenerDescriptor(p_tipos, p_propiedad.PropertyType), Posicion = p_indice }).ToArray();
-									return Sentencia.Asignacion(p_this.Campo(p_current), Expresion.Instancia(p_tipoElemento, v_propiedades_.Select(p_propiedad => Expresion.ComoValorNet(Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(p_propiedad.Posicion)), p_propiedad.Descriptor)).ToArray()));
+									var v_columnas = v_propiedades.Select((p_propiedad, p_indice) => new { Descriptor = ObtenerDescriptor(p_tipos, p_propiedad.PropertyType), Posicion = p_indice }).ToArray();
+									return Sentencia.Asignacion(p_this.Campo(p_current), Expresion.Instancia(p_tipoElemento, v_columnas.Select(p_propiedad => Expresion.ComoValorNet(Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(p_propiedad.Posicion)), p_propiedad.Descriptor)).ToArray()));
 								}
 							),
 							p_tipoResultado == typeof(IEnumerable<IProxyDataRecord>),
@@ -651,7 +648,6 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
 
 		private static MetodoDinamico CrearMetodoNonQuery(IDictionary<Type, IDescriptorTipo> p_tipos, String p_nombreFuncion, MethodInfo p_metodo, ParameterInfo[] p_parametros, Config p_config)
 		{
-			Type v_tipoResultado = p_metodo.ReturnType;
 			ParametroTransaccion v_transaccion = new ParametroTransaccion();
 			var v_parametros = p_parametros.Skip(1).Select(p_parametro => new { Parametro = Expresion.Parametro(p_parametro), ParametroBd = new Variable(typeof(IDataParameter)), Descriptor = ObtenerDescriptor(p_tipos, p_parametro.ParameterType) }).ToArray();
 			var v_parametrosDeSalida = v_parametros.Where(p_parametro => p_parametro.Parametro.DeSalida || p_parametro.Parametro.DeEntradaSalida).ToArray();

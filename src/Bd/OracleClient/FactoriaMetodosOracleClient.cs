@@ -90,18 +90,18 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 		private static void CrearTipoEnumerador( IDictionary<Type, IDescriptorTipo> p_tipos, Modulo p_modulo, string p_nombreFuncion, Type p_tipoDelegado, ParameterInfo[] p_parametros, Type p_tipoResultado, Type p_tipoElemento, Funcion.Config p_config, Action<Type> p_callback )
 		{
 			// Enumerador del resultado
-			var interfazObjeto = typeof(IEnumerator<>).MakeGenericType(p_tipoResultado.GetGenericArguments());
-			var interfazColeccion = typeof(IEnumerable<>).MakeGenericType(p_tipoResultado.GetGenericArguments());
+			var v_enumeradorGenerico = typeof(IEnumerator<>).MakeGenericType(p_tipoResultado.GetGenericArguments());
+			var v_enumerableGenerico = typeof(IEnumerable<>).MakeGenericType(p_tipoResultado.GetGenericArguments());
 			Type[] v_interfaces = {
-				interfazObjeto,																				// Operador foreach
-				typeof(IEnumerator), interfazColeccion, typeof(IEnumerable), typeof(IDisposable)	//Colecciones y liberar recursos
+				v_enumeradorGenerico,																				// Operador foreach
+				typeof(IEnumerator), v_enumerableGenerico, typeof(IEnumerable), typeof(IDisposable)	//Colecciones y liberar recursos
 			};
 			var v_enumerador = p_modulo.DefinirTipo($"{p_tipoDelegado.Name}_Enumerador", TypeAttributes.Public | TypeAttributes.Sealed | TypeAttributes.AutoClass, typeof(object), v_interfaces, p_callback);
 			var v_campos = p_parametros.Select(p_parametro => v_enumerador.DefinirCampo($"{p_parametro.Name}_", p_parametro.ParameterType, FieldAttributes.Private)).ToArray();
 			// Campos del enumerador
 			var v_estado = v_enumerador.DefinirCampo("estado_", typeof(int), FieldAttributes.Private);
-			var tipoResultado = p_tipoResultado.GetGenericArguments()[0];
-			var v_current = v_enumerador.DefinirCampo("current_", tipoResultado, FieldAttributes.Private);
+			var v_tipoInterfazElemento = p_tipoResultado.GetGenericArguments()[0];
+			var v_current = v_enumerador.DefinirCampo("current_", v_tipoInterfazElemento, FieldAttributes.Private);
 			var v_comando = v_enumerador.DefinirCampo("command_", typeof(IDbCommand), FieldAttributes.Private);
 			var v_oracleRefCursor = v_enumerador.DefinirCampo("oracleRefCursor_", Type.GetType("Oracle.ManagedDataAccess.Types.OracleRefCursor,Oracle.ManagedDataAccess"), FieldAttributes.Private);
 			var v_dataReader = v_enumerador.DefinirCampo("dataReader_", typeof(IDataReader), FieldAttributes.Private);
@@ -144,10 +144,10 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 				)
 			);
 			v_enumerador.Insertar(new Propiedad("Current", System.Reflection.PropertyAttributes.None, new Metodo(
-						"get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.SpecialName, tipoResultado,
+						"get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.SpecialName, v_tipoInterfazElemento,
 						DefinicionParametroMetodo.ParametrosVacios,
 						p_this => Sentencia.Return(Expresion.Campo(p_this, v_current))
-					).Sobrecarga(interfazObjeto.GetProperty("Current").GetGetMethod()))
+					).Sobrecarga(v_enumeradorGenerico.GetProperty("Current").GetGetMethod()))
 			);
 
 			// Implementar MoveNext
@@ -164,10 +164,10 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 					)
 			);
 			v_enumerador.Insertar(new Metodo(
-						"GetEnumerator", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Final | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask, interfazObjeto,
+						"GetEnumerator", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Final | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask, v_enumeradorGenerico,
 						DefinicionParametroMetodo.ParametrosVacios,
 						p_this => Sentencia.Return(Expresion.Instancia(v_constructor, v_campos.Select(p_campo => Expresion.Campo(p_this, p_campo)).ToArray()))
-					).Sobrecarga(interfazColeccion.GetMethod("GetEnumerator"))
+					).Sobrecarga(v_enumerableGenerico.GetMethod("GetEnumerator"))
 			);
 
 			// Implementar Dispose
@@ -211,17 +211,17 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 			var v_comando = new Variable(typeof(IDbCommand));
 			var v_transaccion = new Variable(typeof(IDbTransaction));
 			var v_coleccionParametros = new Variable(typeof(IDataParameterCollection));
-			var oracleRefCursor = Type.GetType("Oracle.ManagedDataAccess.Types.OracleRefCursor,Oracle.ManagedDataAccess");
-			var v_oracleCursor = new Variable(Type.GetType("Oracle.ManagedDataAccess.Types.OracleRefCursor,Oracle.ManagedDataAccess"));
+			var v_tipoOracleRefCursor = Type.GetType("Oracle.ManagedDataAccess.Types.OracleRefCursor,Oracle.ManagedDataAccess");
+			var v_oracleCursor = new Variable(v_tipoOracleRefCursor);
 			var v_dataReader = new Variable(typeof(IDataReader));
 			var v_crono = new Variable(typeof(Stopwatch));
 
 			var v_propiedades = p_tipoResultado.GetGenericArguments().SelectMany(p_interfazElemento => p_interfazElemento.GetProperties()).ToArray();
 
-			var v_parametroDataReader = new Variable(Type.GetType("Oracle.ManagedDataAccess.Client.OracleParameter,Oracle.ManagedDataAccess"));
+			var v_parametroCursor = new Variable(Type.GetType("Oracle.ManagedDataAccess.Client.OracleParameter,Oracle.ManagedDataAccess"));
 			var v_parametros = p_parametros.Skip(1).Zip(p_campos.Skip(1), (p_parametro, p_campo) => new { Parametro = p_parametro, Campo = p_campo, ParametroBd = new Variable(typeof(IDataParameter)), Descriptor = ObtenerDescriptor(p_tipos, p_parametro.ParameterType) })
 				.ToArray();
-			var v_propiedades_ = v_propiedades.Select((p_propiedad,p_indice) => new {Descriptor = ObtenerDescriptor(p_tipos, p_propiedad.PropertyType), Posicion = p_indice })
+			var v_columnas = v_propiedades.Select((p_propiedad,p_indice) => new {Descriptor = ObtenerDescriptor(p_tipos, p_propiedad.PropertyType), Posicion = p_indice })
 				.ToArray();
 			var v_resultado = new Variable(typeof(bool));
 			p_enumerador.Insertar(new Metodo(
@@ -259,13 +259,13 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 									Sentencia.Asignacion(Expresion.Propiedad(p_parametro.ParametroBd, "Value", typeof(IDataParameter)), p_parametro.Descriptor.ComoValorBd(Expresion.Campo(p_this, p_parametro.Campo)))
 								)))
 								// Asignar parámetro de cursor de oracle
-								.Luego(Sentencia.Asignacion(v_parametroDataReader, Expresion.Llamada(v_comando, "CreateParameter", typeof(IDbCommand))))
+								.Luego(Sentencia.Asignacion(v_parametroCursor, Expresion.Llamada(v_comando, "CreateParameter", typeof(IDbCommand))))
 								// Inicializar parámetro
-								.Luego(Sentencia.Asignacion(Expresion.Propiedad(v_parametroDataReader, "OracleDbType", Type.GetType("Oracle.ManagedDataAccess.Client.OracleParameter,Oracle.ManagedDataAccess")), Expresion.Entero(121 /* OracleDbType.RefCursor */)))
+								.Luego(Sentencia.Asignacion(Expresion.Propiedad(v_parametroCursor, "OracleDbType", Type.GetType("Oracle.ManagedDataAccess.Client.OracleParameter,Oracle.ManagedDataAccess")), Expresion.Entero(121 /* OracleDbType.RefCursor */)))
 								// Inicializar parámetro
-								.Luego(Sentencia.Asignacion(Expresion.Propiedad(v_parametroDataReader, "Direction", typeof(IDataParameter)), Expresion.Entero((int)ParameterDirection.Output)))
+								.Luego(Sentencia.Asignacion(Expresion.Propiedad(v_parametroCursor, "Direction", typeof(IDataParameter)), Expresion.Entero((int)ParameterDirection.Output)))
 								// Agregarlo a la colección
-								.Luego(Sentencia.Llamada(v_coleccionParametros, "Add", typeof(IList), v_parametroDataReader))
+								.Luego(Sentencia.Llamada(v_coleccionParametros, "Add", typeof(IList), v_parametroCursor))
 								// Asignar el comando al enumerador
 								.Luego(Sentencia.Asignacion(Expresion.Campo(p_this, p_comando), v_comando))
 								// Trazar inicio si hay parámetros
@@ -275,14 +275,14 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 								.LuegoSi(!p_config.Traza, () => Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Texto(">>> Sin trazas")))
 								// Ejecución
 								.Luego(Sentencia.Llamada(v_comando, "ExecuteNonQuery", typeof(IDbCommand)))
-								.Luego(Sentencia.Asignacion(v_oracleCursor, Expresion.Propiedad(v_parametroDataReader, "Value", typeof(IDataParameter))))
+								.Luego(Sentencia.Asignacion(v_oracleCursor, Expresion.Propiedad(v_parametroCursor, "Value", typeof(IDataParameter))))
 								.Luego(Sentencia.Asignacion(Expresion.Campo(p_this, p_oracleRefCursor), v_oracleCursor))
-								.Luego(Sentencia.Asignacion(v_dataReader, Expresion.Llamada(v_oracleCursor, "GetDataReader", oracleRefCursor)))
+								.Luego(Sentencia.Asignacion(v_dataReader, Expresion.Llamada(v_oracleCursor, "GetDataReader", v_tipoOracleRefCursor)))
 								.Luego(Sentencia.Asignacion(Expresion.Campo(p_this, p_dataReader), v_dataReader))
 								.Luego(Sentencia.Asignacion(v_crono, Expresion.Llamada("StartNew", typeof(Stopwatch))))
 								// Cabecera
-								.LuegoSi(p_config.Traza, () => Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Texto($"    {v_propiedades.Select((propertyInfo, index) => propertyInfo.Name.ToString(CultureInfo.InvariantCulture)).Aggregate((a, b) => a + "\t" + b)}")))
-								.LuegoSi(p_config.Traza, () => Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Texto($"    {v_propiedades.Select((propertyInfo, index) => new string('-', propertyInfo.Name.ToString(CultureInfo.InvariantCulture).Length)).Aggregate((a, b) => a + "\t" + b)}")))
+								.LuegoSi(p_config.Traza, () => Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Texto($"    {v_propiedades.Select((propertyInfo, index) => propertyInfo.Name).Aggregate((a, b) => a + "\t" + b)}")))
+								.LuegoSi(p_config.Traza, () => Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Texto($"    {v_propiedades.Select((propertyInfo, index) => new string('-', propertyInfo.Name.Length)).Aggregate((a, b) => a + "\t" + b)}")))
 								// Inicializar enumerador
 								.Luego(Sentencia.Asignacion(Expresion.Campo(p_this, p_estado), Expresion.Entero(1))),
 							// Recuperar el comando y el lector del enumerador
@@ -300,7 +300,7 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 						// Trazar el registro leído
 						.LuegoSi(p_config.Traza, () => Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Llamada("Format", typeof(string), Expresion.Propiedad("InvariantCulture", typeof(CultureInfo)), Expresion.Texto($"    {v_propiedades.Select((propertyInfo, index) => "{" + index + "}").Aggregate((a, b) => a + "\t" + b)}"), Expresion.Array<object>(v_propiedades.Select((propertyInfo, index) => Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(index))).ToArray()))))
 						// Establecer el registro actual al interactuar con el elemento del enumerador
-						.Luego(Sentencia.Asignacion(Expresion.Campo(p_this, p_current), Expresion.Instancia(p_tipoElemento, v_propiedades_.Select(p_propiedad => (IExpresion)Expresion.ComoValorNet(Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(p_propiedad.Posicion)), p_propiedad.Descriptor)).ToArray())))
+						.Luego(Sentencia.Asignacion(Expresion.Campo(p_this, p_current), Expresion.Instancia(p_tipoElemento, v_columnas.Select(p_propiedad => Expresion.ComoValorNet(Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(p_propiedad.Posicion)), p_propiedad.Descriptor)).ToArray())))
 						.Luego(Sentencia.Return(Expresion.Entero(1)))
 				)
 			);
@@ -369,18 +369,18 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 		private static void CrearTipoEnumeradorSql( IDictionary<Type, IDescriptorTipo> p_tipos, Modulo p_modulo, string p_nombreFuncion, Type p_tipoDelegado, ParameterInfo[] p_parametros, Type p_tipoResultado, Type p_tipoElemento, Funcion.Config p_config, Action<Type> p_callback )
 		{
 			// Enumerador del resultado
-			var interfazObjeto = typeof(IEnumerator<>).MakeGenericType(p_tipoResultado.GetGenericArguments());
-			var interfazColeccion = typeof(IEnumerable<>).MakeGenericType(p_tipoResultado.GetGenericArguments());
+			var v_enumeradorGenerico = typeof(IEnumerator<>).MakeGenericType(p_tipoResultado.GetGenericArguments());
+			var v_enumerableGenerico = typeof(IEnumerable<>).MakeGenericType(p_tipoResultado.GetGenericArguments());
 			Type[] v_interfaces = {
-				interfazObjeto,																				// Operador foreach
-				typeof(IEnumerator), interfazColeccion, typeof(IEnumerable), typeof(IDisposable)	//Colecciones y liberar recursos
+				v_enumeradorGenerico,																				// Operador foreach
+				typeof(IEnumerator), v_enumerableGenerico, typeof(IEnumerable), typeof(IDisposable)	//Colecciones y liberar recursos
 			};
 			var v_enumerador = p_modulo.DefinirTipo($"{p_tipoDelegado.Name}_Enumerador", TypeAttributes.Public | TypeAttributes.Sealed | TypeAttributes.AutoClass, typeof(object), v_interfaces, p_callback);
 			var v_campos = p_parametros.Select(p_parametro => v_enumerador.DefinirCampo($"{p_parametro.Name}_", p_parametro.ParameterType, FieldAttributes.Private)).ToArray();
 			// Campos del enumerador
 			var v_estado = v_enumerador.DefinirCampo("estado_", typeof(int), FieldAttributes.Private);
-			var tipoResultado = p_tipoResultado.GetGenericArguments()[0];
-			var v_current = v_enumerador.DefinirCampo("current_", tipoResultado, FieldAttributes.Private);
+			var v_tipoInterfazElemento = p_tipoResultado.GetGenericArguments()[0];
+			var v_current = v_enumerador.DefinirCampo("current_", v_tipoInterfazElemento, FieldAttributes.Private);
 			var v_comando = v_enumerador.DefinirCampo("command_", typeof(IDbCommand), FieldAttributes.Private);
 			var v_dataReader = v_enumerador.DefinirCampo("dataReader_", typeof(IDataReader), FieldAttributes.Private);
 
@@ -421,10 +421,10 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 				)
 			);
 			v_enumerador.Insertar(new Propiedad("Current", System.Reflection.PropertyAttributes.None, new Metodo(
-						"get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.SpecialName, tipoResultado,
+						"get_Current", MethodAttributes.Private | MethodAttributes.Final | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.SpecialName, v_tipoInterfazElemento,
 						DefinicionParametroMetodo.ParametrosVacios,
 						p_this => Sentencia.Return(Expresion.Campo(p_this, v_current))
-					).Sobrecarga(interfazObjeto.GetProperty("Current").GetGetMethod()))
+					).Sobrecarga(v_enumeradorGenerico.GetProperty("Current").GetGetMethod()))
 			);
 
 			// Implementar MoveNext
@@ -441,10 +441,10 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 					)
 			);
 			v_enumerador.Insertar(new Metodo(
-						"GetEnumerator", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Final | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask, interfazObjeto,
+						"GetEnumerator", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Final | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask, v_enumeradorGenerico,
 						DefinicionParametroMetodo.ParametrosVacios,
 						p_this => Sentencia.Return(Expresion.Instancia(v_constructor, v_campos.Select(p_campo => Expresion.Campo(p_this, p_campo)).ToArray()))
-					).Sobrecarga(interfazColeccion.GetMethod("GetEnumerator"))
+					).Sobrecarga(v_enumerableGenerico.GetMethod("GetEnumerator"))
 			);
 
 			// Implementar Dispose
@@ -528,7 +528,7 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 									// Asignar valor del parámetro
 									Sentencia.Asignacion(Expresion.Propiedad(p_parametro.ParametroBd, "Value", typeof(IDataParameter)), p_parametro.Descriptor.ComoValorBd(Expresion.Campo(p_this, p_parametro.Campo)))
 								)))
-								// Llamar al MAP
+								// Convertir los parámetros con nombre en posicionales
 								.Luego(Sentencia.Llamada("ConvertNamedParametersToPositionalParameters", typeof(OleDbCommandExtensions), v_comando))
 								// Asignar el comando al enumerador
 								.Luego(Sentencia.Asignacion(Expresion.Campo(p_this, p_comando), v_comando))
@@ -541,8 +541,8 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 								.Luego(Sentencia.Asignacion(Expresion.Campo(p_this, p_dataReader), v_dataReader))
 								.Luego(Sentencia.Asignacion(v_crono, Expresion.Llamada("StartNew", typeof(Stopwatch))))
 								// Cabecera
-								.Luego(Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Texto($"    {v_propiedades.Select((propertyInfo, index) => propertyInfo.Name.ToString(CultureInfo.InvariantCulture)).Aggregate((a, b) => a + "\t" + b)}")))
-								.Luego(Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Texto($"    {v_propiedades.Select((propertyInfo, index) => new string('-', propertyInfo.Name.ToString(CultureInfo.InvariantCulture).Length)).Aggregate((a, b) => a + "\t" + b)}")))
+								.Luego(Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Texto($"    {v_propiedades.Select((propertyInfo, index) => propertyInfo.Name).Aggregate((a, b) => a + "\t" + b)}")))
+								.Luego(Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Texto($"    {v_propiedades.Select((propertyInfo, index) => new string('-', propertyInfo.Name.Length)).Aggregate((a, b) => a + "\t" + b)}")))
 								// Inicializar enumerador
 								.Luego(Sentencia.Asignacion(Expresion.Campo(p_this, p_estado), Expresion.Entero(1))),
 							// Recuperar el comando y el lector del enumerador
@@ -557,7 +557,7 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 						// Trazar el registro leído
 						.Luego(Sentencia.Llamada("WriteLine", typeof(Trace), Expresion.Llamada("Format", typeof(string), Expresion.Propiedad("InvariantCulture", typeof(CultureInfo)), Expresion.Texto($"    {v_propiedades.Select((propertyInfo, index) => "{" + index + "}").Aggregate((a, b) => a + "\t" + b)}"), Expresion.Array<object>(v_propiedades.Select((propertyInfo, index) => Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(index))).ToArray()))))
 						// Establecer el registro actual al interactuar con el elemento del enumerador
-						.LuegoSi(p_tipoResultado != typeof(IEnumerable<Funcion.IProxyDataRecord>), () => Sentencia.Asignacion(Expresion.Campo(p_this, p_current), Expresion.Instancia(p_tipoElemento, v_propiedades.Select((propertyInfo, index) => (IExpresion)Expresion.ComoValorNet(Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(index)), ObtenerDescriptor(p_tipos, propertyInfo.PropertyType))).ToArray())))
+						.LuegoSi(p_tipoResultado != typeof(IEnumerable<Funcion.IProxyDataRecord>), () => Sentencia.Asignacion(Expresion.Campo(p_this, p_current), Expresion.Instancia(p_tipoElemento, v_propiedades.Select((propertyInfo, index) => Expresion.ComoValorNet(Expresion.Llamada(v_dataReader, "get_Item", typeof(IDataRecord), Expresion.Entero(index)), ObtenerDescriptor(p_tipos, propertyInfo.PropertyType))).ToArray())))
 						.LuegoSi(p_tipoResultado == typeof(IEnumerable<Funcion.IProxyDataRecord>), () => Sentencia.Asignacion(Expresion.Campo(p_this, p_current), Expresion.Instancia(p_tipoElemento, v_dataReader)))
 						.Luego(Sentencia.Return(Expresion.Entero(1)))
 				)
@@ -592,7 +592,7 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 			var v_comando = new Variable(typeof(IDbCommand));
 			var v_coleccionParametros = new Variable(typeof(IDataParameterCollection));
 			var v_crono = new Variable(typeof(Stopwatch));
-			var funcion = new Func<This, ISentencia>(p_this =>
+			var v_cuerpo = new Func<This, ISentencia>(p_this =>
 				Sentencia.Luego(
 					Sentencia.LuegoSi(
 						Sentencia.LuegoSi(
@@ -739,7 +739,7 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 					Sentencia.Return(v_resultado)
 				)
 			);
-			var v_metodoDinamico = new MetodoDinamico(p_metodo, funcion);
+			var v_metodoDinamico = new MetodoDinamico(p_metodo, v_cuerpo);
 			return v_metodoDinamico;
 		}
 
