@@ -26,7 +26,7 @@ namespace BRARETEC.B2B.Models
             vCantidadDisponible = null;
             vFechaDisponible = null;
             string vMensajeInfo = "";
-            Boolean pHayDisponible;
+            Boolean vHayDisponible;
             IGAARTRepository vGaartRepository;
             GAART vGaart;
             try
@@ -36,7 +36,7 @@ namespace BRARETEC.B2B.Models
                     Braretec_b2b_ped_pkg.B2B_GGPEDLIN_CALC_DISPO(vTransaccion, gDatos.GRUPO, gDatos.EMPRESA, gDatos.TIPO_VC, null, null, null, pGaartCod, pGaalmnomDef, pCantidadPedida, null, pFechaPedida, "N", out vCantidadDisponible, out vFechaDisponible, out vMensajeInfo);
                 });
 
-                pHayDisponible = string.IsNullOrEmpty(vMensajeInfo);                
+                vHayDisponible = string.IsNullOrEmpty(vMensajeInfo);                
                 vGaartRepository = new GAARTRepository(this.gConexion, this.gDatos);                
                 vGaart = vGaartRepository.getArticulo(pGaartCod, pIdioma);
                 vBraretecDisponibilidad.Gaart = vGaart;
@@ -44,7 +44,7 @@ namespace BRARETEC.B2B.Models
                 vBraretecDisponibilidad.FechaPedida = pFechaPedida;
                 vBraretecDisponibilidad.CantidadDisponible = vCantidadDisponible;
                 vBraretecDisponibilidad.FechaDisponible = vFechaDisponible;
-                vBraretecDisponibilidad.HayDisponible = pHayDisponible;
+                vBraretecDisponibilidad.HayDisponible = vHayDisponible;
                 vBraretecDisponibilidad.HayConsulta = true;
             }
             catch (Exception Ex)

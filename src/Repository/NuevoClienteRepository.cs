@@ -28,7 +28,7 @@ namespace BRARETEC.B2B.Models.Repository
             vParams.Add(vRowId);
             vParams.Add(vMensajeInfo);
             vParams.Add(vMensajeError);
-            decimal? vParamNumero_P = Cs_lisparam_pkg.CREA_LISPARAM(pTransaccion);
+            decimal? vLisparam = Cs_lisparam_pkg.CREA_LISPARAM(pTransaccion);
 
             foreach (IParam vParam in vParams)
             {
@@ -38,29 +38,29 @@ namespace BRARETEC.B2B.Models.Repository
 
                     if (vTipo.Equals(typeof(string)))
                     {
-                        Cs_lisparam_pkg.PON_PARAM_CAR(pTransaccion, vParamNumero_P, vParam.Nombre, vParam.Valor.ToString());
+                        Cs_lisparam_pkg.PON_PARAM_CAR(pTransaccion, vLisparam, vParam.Nombre, vParam.Valor.ToString());
                     }
                     else if (vTipo.Equals(typeof(decimal)))
                     {
-                        Cs_lisparam_pkg.PON_PARAM_NUM(pTransaccion, vParamNumero_P, vParam.Nombre, decimal.Parse(vParam.Valor.ToString()));
+                        Cs_lisparam_pkg.PON_PARAM_NUM(pTransaccion, vLisparam, vParam.Nombre, decimal.Parse(vParam.Valor.ToString()));
                     }
                     else if (vTipo.Equals(typeof(DateTime)))
                     {
-                        Cs_lisparam_pkg.PON_PARAM_FEC(pTransaccion, vParamNumero_P, vParam.Nombre, DateTime.Parse(vParam.Valor.ToString()));
+                        Cs_lisparam_pkg.PON_PARAM_FEC(pTransaccion, vLisparam, vParam.Nombre, DateTime.Parse(vParam.Valor.ToString()));
                     }
                 }
             }
 
-            Cs_clientes_pkg.A_MEDIDA(pTransaccion, "BRARETEC_EDI_PKG", vParamNumero_P, "ANTES_CREAR_CLIENTE");
+            Cs_clientes_pkg.A_MEDIDA(pTransaccion, "BRARETEC_EDI_PKG", vLisparam, "ANTES_CREAR_CLIENTE");
 
-            Cs_b2b_ggclipr_pkg.CREA_GGCLIPR(pTransaccion, vParamNumero_P.Value);
+            Cs_b2b_ggclipr_pkg.CREA_GGCLIPR(pTransaccion, vLisparam.Value);
 
-            Cs_clientes_pkg.A_MEDIDA(pTransaccion, "BRARETEC_EDI_PKG", vParamNumero_P, "DESPUES_CREAR_CLIENTE");
+            Cs_clientes_pkg.A_MEDIDA(pTransaccion, "BRARETEC_EDI_PKG", vLisparam, "DESPUES_CREAR_CLIENTE");
 
-            pCliente.MODELO.GGCLIPR_COD = Cs_lisparam_pkg.DAME_PARAM_NUM(pTransaccion, vParamNumero_P, "P_GGCLIPR_COD");
-            pCliente.MODELO.ROWID = Cs_lisparam_pkg.DAME_PARAM_ROWID(pTransaccion, vParamNumero_P, "P_ROWID");
-            pCliente.MODELO.MENSAJE_INFO = Cs_lisparam_pkg.DAME_PARAM_CAR(pTransaccion, vParamNumero_P, "P_MENSAJE_INFO");
-            pCliente.MODELO.MENSAJE_ERROR = Cs_lisparam_pkg.DAME_PARAM_CAR(pTransaccion, vParamNumero_P, "P_MENSAJE_ERROR");
+            pCliente.MODELO.GGCLIPR_COD = Cs_lisparam_pkg.DAME_PARAM_NUM(pTransaccion, vLisparam, "P_GGCLIPR_COD");
+            pCliente.MODELO.ROWID = Cs_lisparam_pkg.DAME_PARAM_ROWID(pTransaccion, vLisparam, "P_ROWID");
+            pCliente.MODELO.MENSAJE_INFO = Cs_lisparam_pkg.DAME_PARAM_CAR(pTransaccion, vLisparam, "P_MENSAJE_INFO");
+            pCliente.MODELO.MENSAJE_ERROR = Cs_lisparam_pkg.DAME_PARAM_CAR(pTransaccion, vLisparam, "P_MENSAJE_ERROR");
         }
 
         public override IParam[] GetParams(Spyro.b2b.models.NuevoCliente pCliente)

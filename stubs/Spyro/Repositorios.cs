@@ -96,11 +96,11 @@ namespace Spyro.b2b.models
 
         private Almacen Lista(string p_condicion, AlmacenFiltroViewModel p_filtro)
         {
-            var articulos = new GAARTRepository(conexion, null);
+            var repositorioArticulos = new GAARTRepository(conexion, null);
             var codigos = conexion.Query<string>("SELECT DISTINCT g.gaart_cod FROM gaalm g " + p_condicion + " ORDER BY 1");
             return new Almacen
             {
-                Articulos = codigos.Select(p_cod => new Articulo { DatosArticulo = articulos.getArticulo(p_cod, p_filtro.codigoIdioma) }).ToList()
+                Articulos = codigos.Select(p_cod => new Articulo { DatosArticulo = repositorioArticulos.getArticulo(p_cod, p_filtro.codigoIdioma) }).ToList()
             };
         }
     }
