@@ -4,7 +4,7 @@ using System.Reflection.Emit;
 namespace BRARETEC.B2B.Models.Bd.Expresiones
 {
     /// <summary>
-    /// Representa un valor string a detectar como > a vacío.
+    /// Representa un valor string que pasa a la base de datos como vacío si es null.
     /// </summary>
     class ValorStringABd : IExpresion
     {
