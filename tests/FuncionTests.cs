@@ -124,6 +124,25 @@ namespace BRARETEC.B2B.Models.Tests
         }
 
         [Fact]
+        public void Una_arroba_que_no_es_parametro_queda_en_el_sql()
+        {
+            using (var conexion = BaseDeDatos.Conexion())
+            {
+                var correo = Funcion.CrearSql<IEnumerable<IDataRecord>>(conexion, () => "SELECT 'ventas@braretec.es'");
+                Assert.Equal("ventas@braretec.es", conexion.EjecutarConsulta(p_transaccion => correo(p_transaccion).Select(p_registro => p_registro.GetString(0)).Single()));
+
+                var comando = conexion.CreateCommand();
+                comando.CommandText = "SELECT @cod || '@' || @@ROWCOUNT";
+                var parametro = comando.CreateParameter();
+                parametro.ParameterName = "cod";
+                comando.Parameters.Add(parametro);
+                Bd.OleDb.OleDbCommandExtensions.ConvertNamedParametersToPositionalParameters(comando);
+                Assert.Equal("SELECT ? || '@' || @@ROWCOUNT", comando.CommandText);
+                Assert.Single(comando.Parameters);
+            }
+        }
+
+        [Fact]
         public void Ejecutar_confirma_el_trabajo_y_lo_deshace_si_falla()
         {
             BaseDeDatos.Sql("DELETE FROM pruebas_pkg.articulos WHERE cod IN ('C1', 'C2')");

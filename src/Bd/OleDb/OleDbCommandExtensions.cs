@@ -25,8 +25,9 @@ namespace BRARETEC.B2B.Models.Bd.OleDb
                     newParameter.Precision = parameter.Precision;
                     newParameter.Value = parameter.Value;
                     newParameters.Add(newParameter);
+                    return "?";
                 }
-                return "?";
+                return match.Value;
             });
 
             command.Parameters.Clear();

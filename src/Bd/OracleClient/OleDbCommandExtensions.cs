@@ -27,8 +27,9 @@ namespace BRARETEC.B2B.Models.Bd.OracleClient
 					newParameter.Precision = param.Precision;
 					newParameter.Value = param.Value;
 					newParameters.Add(newParameter);
+					return "?";
 				}
-				return "?";
+				return match.Value;
 			});
 
 			command.Parameters.Clear();
