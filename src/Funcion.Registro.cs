@@ -31,23 +31,24 @@ namespace BRARETEC.B2B.Models
         }
 
         /// <summary>
-        /// Clave de la cache de funciones: tipo de conexión, tipo delegado y traza.
+        /// Clave de la cache de funciones: tipo de conexión, tipo delegado, traza y si es SQL.
         /// </summary>
         private sealed class ClaveCache
         {
             public string TipoConexion { get; set; }
             public Type TipoDelegado { get; set; }
             public bool Traza { get; set; }
+            public bool Sql { get; set; }
 
             public override bool Equals(object p_otra)
             {
                 var otra = p_otra as ClaveCache;
-                return otra != null && otra.TipoConexion == TipoConexion && otra.TipoDelegado == TipoDelegado && otra.Traza == Traza;
+                return otra != null && otra.TipoConexion == TipoConexion && otra.TipoDelegado == TipoDelegado && otra.Traza == Traza && otra.Sql == Sql;
             }
 
             public override int GetHashCode()
             {
-                return (TipoConexion ?? "").GetHashCode() ^ (TipoDelegado == null ? 0 : TipoDelegado.GetHashCode()) ^ Traza.GetHashCode();
+                return (TipoConexion ?? "").GetHashCode() ^ (TipoDelegado == null ? 0 : TipoDelegado.GetHashCode()) ^ Traza.GetHashCode() ^ (Sql ? 2 : 0);
             }
         }
 

@@ -275,7 +275,8 @@ namespace BRARETEC.B2B.Models
                 {
                     TipoConexion = v_tipoConexion,
                     TipoDelegado = typeof(T),
-                    Traza = p_config.Traza
+                    Traza = p_config.Traza,
+                    Sql = true
                 };
                 if (!cache.TryGetValue(v_claveCache, out v_metodo))
                 {
@@ -305,7 +306,8 @@ namespace BRARETEC.B2B.Models
                 var v_claveCache = new ClaveCache
                 {
                     TipoConexion = v_tipoConexion,
-                    TipoDelegado = p_tipoDelegado
+                    TipoDelegado = p_tipoDelegado,
+                    Sql = true
                 };
                 if (!cache.TryGetValue(v_claveCache, out v_metodo))
                 {

@@ -143,6 +143,20 @@ namespace BRARETEC.B2B.Models.Tests
         }
 
         [Fact]
+        public void El_mismo_delegado_como_procedimiento_y_como_sql_no_se_confunden()
+        {
+            using (var conexion = BaseDeDatos.Conexion())
+            {
+                var procedimiento = Funcion.Crear<__ARTICULOS_PREFIJO>(conexion);
+                var sql = Funcion.CrearSql<__ARTICULOS_PREFIJO>(conexion);
+
+                Assert.Equal("A2", conexion.EjecutarConsulta(p_transaccion =>
+                    sql(p_transaccion, "SELECT cod, precio, alta FROM pruebas_pkg.articulos WHERE cod = 'A2'").Single().COD));
+                Assert.Equal(2, conexion.EjecutarConsulta(p_transaccion => procedimiento(p_transaccion, "A").Count()));
+            }
+        }
+
+        [Fact]
         public void Ejecutar_confirma_el_trabajo_y_lo_deshace_si_falla()
         {
             BaseDeDatos.Sql("DELETE FROM pruebas_pkg.articulos WHERE cod IN ('C1', 'C2')");
